@@ -8,6 +8,8 @@ namespace ColorPickers
             /// The swatch is an ellipse, but the highlight fills the whole rectangle behind it.
             /// </summary>
             EllipseWithRectagleSelection,
-            Image
+            Image,
+            sdRoundRect = Rectangle,
+            sdCircle = Ellipse
         }
 }

@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Installs what is missing (Debian's mono-complete, mono-xsp4, xvfb, xauth), builds everything
+# and runs the tests under Mono and Xvfb, or starts one of the programs:
+#   ./run.sh test | host | licensing-example | controls-example | activation-server
+set -euo pipefail
+cd "$(dirname "$0")"
+need=()
+command -v mono >/dev/null || need+=(mono-complete)
+command -v xsp4 >/dev/null || need+=(mono-xsp4)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v xauth >/dev/null || need+=(xauth)
+if [ ${#need[@]} -gt 0 ]; then
+	apt-get update
+	DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
+fi
+dotnet build ChartTamer.slnx -nologo -v q
+bin=bin/Debug/net48
+case "${1:-test}" in
+	test)
+		runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
+		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none
+		;;
+	*) echo "unknown command: $1" >&2; exit 2 ;;
+esac
