@@ -6,6 +6,9 @@ namespace CommonControls
     public enum PictureCheckBoxContentsType
     {
         Text = 0,
-        Image = 1
+        Image = 1,
+        Label = Text,
+        TextOnly = Text,
+        PictureText = Image
     }
 }

@@ -15,7 +15,7 @@ namespace CommonControls
 {
     /// <summary>
     /// Selectable button that draws its own picture or text, a frame when checked and a focus
-    /// rectangle. Its checked state is kept in _checked and hides CheckBox.Checked.
+    /// rectangle. Its checked state is CheckBox.Checked.
     /// </summary>
     [Designer(typeof(PictureCheckBoxDesigner))]
     public class PictureRadioCheckBox : CheckBox
@@ -95,6 +95,8 @@ namespace CommonControls
             // Button appearance keeps the CheckBox from drawing its glyph, so OnPaint draws the
             // whole face.
             Appearance = System.Windows.Forms.Appearance.Button;
+            // Mouse-down checks the control, so a click must not toggle it back.
+            AutoCheck = false;
             // initialize the position and size of the inner
             // controls
             AdjustInnerControlSize(_pictureBox);
@@ -640,36 +642,27 @@ namespace CommonControls
         }
 
         /// <summary>
-        /// Stores the state itself and does not set base.Checked. The change event fires only on a
-        /// real change, but the control always repaints.
+        /// Keeps the state in base.Checked, so callers holding a CheckBox read the same state. The
+        /// change event fires only on a real change, but the control always repaints.
         /// </summary>
         public new bool Checked
         {
             get
             {
-                return _checked;
+                return base.Checked;
             }
             set
             {
-                bool changedChecked = false;
-                if (_checked != value)
-                {
-                    changedChecked = true;
-                }
                 _checked = value;
-                if (changedChecked)
-                {
-                    OnCheckedChanged(new EventArgs());
-                }
+                base.Checked = value;
                 this.Invalidate();
             }
         }
 
         /// <summary>
-        /// Hides the base method instead of overriding it. Only this class's Checked setter reaches
-        /// it, and it then calls the base to raise CheckedChanged.
+        /// Raised by base.Checked on a real change; it then calls the base to raise CheckedChanged.
         /// </summary>
-        protected void OnCheckedChanged(EventArgs e)
+        protected override void OnCheckedChanged(EventArgs e)
         {
             // Unchecking a sibling fires its own OnCheckedChanged, but that sibling is now
             // unchecked, so the loop does not recurse further.
