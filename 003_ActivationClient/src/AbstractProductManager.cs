@@ -25,13 +25,13 @@ namespace ActivationClient
         const string ActivationValueRegValueName = "ActivationValue";
         const string LockProductRegValueName = "LockProduct";
 
-        CustomCrypto _Crypto;
+        Licensing.Crypto _Crypto;
         RNGCryptoServiceProvider _Random;
         SHA256Managed _SHA;
 
         public AbstractProductManager()
         {
-            _Crypto = new CustomCrypto();
+            _Crypto = new Licensing.Crypto();
             _Random = new RNGCryptoServiceProvider();
             _SHA = new SHA256Managed();
         }

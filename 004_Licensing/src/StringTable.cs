@@ -18,4 +18,13 @@ internal static partial class StringTable
 	private static bool p;
 
 	private static byte[] q;
+
+	/// <summary>
+	/// The data behind these ids is not part of this code base, so every id gives the empty
+	/// string.
+	/// </summary>
+	internal static string r(int id)
+	{
+		return string.Empty;
+	}
 }

@@ -45,13 +45,13 @@ namespace ActivationClient
 
 		public override void DeleteLicense()
 		{
-			// A missing subkey or a missing "Key" value is not an error. In that case nothing is
+			// A missing subkey or a missing "KEY1" value is not an error. In that case nothing is
 			// deleted.
 			using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(RegPath, true))
 			{
 				if (registryKey != null)
 				{
-					registryKey.DeleteValue("Key", false);
+					registryKey.DeleteValue("KEY1", false);
 				}
 			}
 		}

@@ -41,7 +41,7 @@ namespace Dialog
 			string key = keyInputText.Text;
 			bool flag = false;
 			License license = new License();
-			licenseTypeToUpgradeFrom = license.verifyKey(key + "-md&$%&$t34-bb35-0909-2332");
+			licenseTypeToUpgradeFrom = license.verifyKey(key + LicensingDialog.licenseKeySuffix);
 			// The Basic-to-Premium upgrade accepts a Basic or Professional key.
 			// Basic-to-Professional accepts only Basic, and Professional-to-Premium accepts only
 			// Professional. No other target type is ever accepted.

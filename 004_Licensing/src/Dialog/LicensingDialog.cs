@@ -17,12 +17,12 @@ namespace Dialog
         /// Appended to every entered key before it is verified or stored, so verification and
         /// storage see the same string.
         /// </summary>
-        private const String licenseKeySuffix = "<license-key-suffix>";
+        internal const String licenseKeySuffix = "-md&$%&$t34-bb35-0909-2332";
 
         /// <summary>
         /// Stored in place of a licence key when the user chooses to continue the trial.
         /// </summary>
-        private const String trialRegistryKey = "<trial-registry-key>";
+        private const String trialRegistryKey = License.demoLicenseKey;
 
         private const String upgradeCaption = "License upgrade";
 

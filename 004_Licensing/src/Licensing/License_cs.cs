@@ -14,7 +14,8 @@ namespace Licensing
     public enum LicenseProductType
     {
         MicroCharts,
-        ChartTamer
+        ChartTamer,
+        SparkLinerVsto
     }
     /// <summary>
     /// This enum lists the licence types that are supported
@@ -43,13 +44,18 @@ namespace Licensing
     {
         public static bool traceEnabled = false;
 
+        /// <summary>
+        /// Stored in place of a licence key while the trial runs.
+        /// </summary>
+        public const string demoLicenseKey = "VTrial1L00K";
+
 
         private ActivationClient.ActivationManager activationManager;
         private LicenceType licenceType;
         private int trialDaysRemaining;
         private Product product;
         private LicenseProductType productType;
-        private string previousVersionTrial = "0x89103";
+        private string previousVersionTrial = "HKEY_LOCAL_MACHINE\\SOFTWARE\\0x89103";
         private bool? isBusinessKey = null;
 
         /// <summary>
@@ -67,7 +73,7 @@ namespace Licensing
             product.TrialPeriosDateRegistryKey = String.Empty;
             this.trialDaysRemaining = product.TrialPeriodinDays;
 
-            activationManager = new ActivationClient.ActivationManager(new MicrochartsV3PM(this, "2.0"), "License Key");
+            activationManager = new ActivationClient.ActivationManager(new MicrochartsV3PM(this, "SOFTWARE\\" + product.Manufacturer + "\\" + product.ProductName + "\\" + product.Version), ActivationClient.Properties.Settings.Default.ActivationServiceUrl);
             activationManager.TraceEnabled = traceEnabled;
 
         }
@@ -88,7 +94,7 @@ namespace Licensing
             {
                 product.ProductName = "Charttamer";
                 product.Version = "1.0";
-                previousVersionTrial = "0x89104";
+                previousVersionTrial = "HKEY_LOCAL_MACHINE\\SOFTWARE\\0x89104";
             }
 
             product.TrialPeriodinDays = 30;
@@ -96,7 +102,7 @@ namespace Licensing
             product.TrialPeriosDateRegistryKey = String.Empty;
             this.trialDaysRemaining = product.TrialPeriodinDays;
 
-            activationManager = new ActivationClient.ActivationManager(new MicrochartsV3PM(this, "Jalrinia" + "\\" + product.ProductName + "\\" + product.Version), "License Key");
+            activationManager = new ActivationClient.ActivationManager(new MicrochartsV3PM(this, "SOFTWARE\\Jalrinia" + "\\" + product.ProductName + "\\" + product.Version), ActivationClient.Properties.Settings.Default.ActivationServiceUrl);
             activationManager.TraceEnabled = traceEnabled;
 
         }
@@ -145,10 +151,10 @@ namespace Licensing
             // Registered license/key found, diplay in form
             using (Dialog.LicensingDialog fm = new Dialog.LicensingDialog())
             {
-                fm.Liz = this;
+                fm.EditLicense = this;
                 fm.LicenseProductType = productType;
                 fm.ShowDialog();
-                return fm.Liz.Type;
+                return fm.EditLicense.Type;
             }
         }
 
@@ -214,7 +220,7 @@ namespace Licensing
                 // There is no registered license key stored, thats all...
                 lt = LicenceType.NoLicense;
             }
-            else if (rk == "VTrial1L00K")
+            else if (rk == demoLicenseKey)
             {
                 // We have a trial version installed, verify remaining days, 
                 if (remainingDays < 0)
@@ -264,7 +270,7 @@ namespace Licensing
 
                     return licenceType;
                 }
-                if (rk == "VTrial1L00K")
+                if (rk == demoLicenseKey)
                 {
                     // We have a trial version installed, verify remaining days, 
                     if (trialDaysRemaining < 0)
@@ -346,7 +352,7 @@ namespace Licensing
                     // Open License Dialog
                     return showLicenseDialog();
                 }
-                if (rk == "VTrial1L00K")
+                if (rk == demoLicenseKey)
                 {
                     // We have a trial version installed, verify remaining days, 
                     if (trialDaysRemaining < 0)
