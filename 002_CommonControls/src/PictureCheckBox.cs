@@ -48,7 +48,7 @@ namespace CommonControls
 			// created can already count as the second click.
 			if (lastClickTime != DateTime.MinValue)
 			{
-				if (DateTime.Now.Subtract(lastClickTime).TotalMilliseconds <= GetDoubleClickTime())
+				if (DateTime.Now.Subtract(lastClickTime).TotalMilliseconds <= SystemInformation.DoubleClickTime)
 				{
 					Checked = true;
 					if (DoubleClick != null)

@@ -68,8 +68,8 @@ namespace CommonControls
         public bool _checked = false;
 
         /// <summary>
-        /// Returns the system double-click interval in milliseconds. The mouse-down handler
-        /// compares the gap between presses with it.
+        /// Returns the system double-click interval in milliseconds. The mouse-down handler reads
+        /// the same interval from SystemInformation.DoubleClickTime, which Mono also serves.
         /// </summary>
         [DllImport("user32", EntryPoint = "GetDoubleClickTime")]
         public static extern Int32 GetDoubleClickTime();
@@ -704,7 +704,7 @@ namespace CommonControls
                 DateTime ct = DateTime.Now;
                 // Measured from the previous mouse-down on this control. It is also true for a
                 // first press made soon after construction.
-                if (ct.Subtract(screenLag).TotalMilliseconds <= GetDoubleClickTime())
+                if (ct.Subtract(screenLag).TotalMilliseconds <= SystemInformation.DoubleClickTime)
                 {
                     Checked = true;
                     if (DoubleClick != null)
