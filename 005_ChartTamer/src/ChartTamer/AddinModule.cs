@@ -370,8 +370,8 @@ namespace ChartTamer {
             this.Description = "Chart Tamer";
             this.RegisterForAllUsers = true;
             this.SupportedApps = ((AddinExpress.MSO.ADXOfficeHostApp)(1));
-            this.AddinFinalize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ShowTamerDefaultsDialog_Click);
-            this.AddinInitialize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ShowChartSelector_Click);
+            this.AddinFinalize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ColorPickerTypeChanged);
+            this.AddinInitialize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ShowColorPickerIfVisible);
 
         }
         
@@ -912,13 +912,13 @@ namespace ChartTamer {
 
         /// <summary>
         /// Re-reads the licence on each call and caches the result in licenceType, which the
-        /// License property exposes. Only Full and PlatinumFull pass. Every other type shows a
+        /// License property exposes. Only ChartTamer passes. Every other type shows a
         /// message and returns false.
         /// </summary>
         private bool VerifyLicense() {
-            Licensing.License xl = new Licensing.License(Licensing.LicenseProductType.ChartTamerExcel);
+            Licensing.License xl = new Licensing.License(Licensing.LicenseProductType.ChartTamer);
             licenceType = xl.verifyLicense3();
-            if (License != Licensing.LicenceType.Full && License != Licensing.LicenceType.PlatinumFull) {
+            if (License != Licensing.LicenceType.ChartTamer) {
                 UnhandledExceptionManager.HandledExceptionManager.MessageBox("This action requires a licensed copy of Chart Tamer.\n\nPlease make sure that:\n- The application is properly activated.\n- The license is available.", "Chart Tamer - No license", "Chart Tamer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, UnhandledExceptionManager.HandledExceptionManager.UserErrorDefaultButton.Button1);
                 return false;
             }

@@ -24,6 +24,11 @@ namespace ChartTamer
             colorPicker.SetAvailableListItems();
         }
 
+        /// <summary>
+        /// Bound to the setting of the same name.
+        /// </summary>
+        public bool KnowRegistryUser { get; set; }
+
         public ColorPickerUICtl ColorPicker
         {
             get { return this.colorPicker; }

@@ -1746,7 +1746,7 @@ namespace ChartTamer
             // centerButton
             // 
             this.centerButton.ForeColor = System.Drawing.Color.DimGray;
-            this.centerButton.Image = global::ChartTamer.ChartTamer.help16;
+            this.centerButton.Image = global::ChartTamer.Properties.Resources.help16;
             this.centerButton.ImageTransparentColor = System.Drawing.Color.White;
             this.centerButton.Name = "centerButton";
             this.centerButton.Size = new System.Drawing.Size(60, 22);
