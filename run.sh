@@ -20,5 +20,6 @@ case "${1:-test}" in
 		runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
 		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none
 		;;
+	host) mono stubs/ExcelHost/$bin/ExcelHost.exe ;;
 	*) echo "unknown command: $1" >&2; exit 2 ;;
 esac
