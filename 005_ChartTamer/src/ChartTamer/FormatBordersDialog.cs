@@ -316,10 +316,8 @@ namespace ChartTamer
             else
             {
                 // The spacer entry is left blank.
-                if (lbWeights.Items[e.Index] is string) 
-                    return;
-
-                DrawBorderItem(e);
+                if (!(lbWeights.Items[e.Index] is string))
+                    DrawBorderItem(e);
             }
             if ((e.State & DrawItemState.Focus) > 0)
             {
