@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Installs what is missing (Debian's mono-complete, mono-xsp4, xvfb, xauth), builds everything
 # and runs the tests under Mono and Xvfb, or starts one of the programs:
-#   ./run.sh test | host | licensing-example | controls-example | activation-server
+#   ./run.sh test | host | licensing-example | controls-example | activation-server | install | uninstall
 set -euo pipefail
 cd "$(dirname "$0")"
 need=()
@@ -21,5 +21,7 @@ case "${1:-test}" in
 		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none
 		;;
 	host) mono stubs/ExcelHost/$bin/ExcelHost.exe ;;
+	install) mono /usr/lib/mono/4.5/installutil.exe 005_ChartTamer/$bin/ChartTamer.dll ;;
+	uninstall) mono /usr/lib/mono/4.5/installutil.exe /u 005_ChartTamer/$bin/ChartTamer.dll ;;
 	*) echo "unknown command: $1" >&2; exit 2 ;;
 esac

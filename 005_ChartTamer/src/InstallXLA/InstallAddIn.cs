@@ -316,9 +316,9 @@ namespace InstallXLA
                             try
                             {
                                 if (uninstall)
-                                    File.Delete(Path.Combine(sProductPath, @"Office16\Excel.exe.config"));
+                                    File.Delete(Path.Combine(sProductPath, "Office16", "Excel.exe.config"));
                                 else
-                                   File.Copy(Path.Combine(sExecutingPath, @"Office16\Excel.exe.config"), Path.Combine(sProductPath, @"Office16\Excel.exe.config"), true);
+                                   File.Copy(Path.Combine(sExecutingPath, "Office16", "Excel.exe.config"), Path.Combine(sProductPath, "Office16", "Excel.exe.config"), true);
                             }
                             catch (IOException) { }
                             
@@ -367,7 +367,7 @@ namespace InstallXLA
                         if (oProductPath != null)
                         {
                             string sProductPath = (string)oProductPath;
-                            string scPath = Path.Combine(sProductPath, @"Office16\Templates\Charts");
+                            string scPath = Path.Combine(sProductPath, "Office16", "Templates", "Charts");
                             try
                             {
                                 if (uninstall)
@@ -459,9 +459,9 @@ namespace InstallXLA
         public bool IsOfficeConfigured()
         {
 
-            // Registry.GetValue returns null only when the key is missing; a missing default value
-            // returns the empty-string default, which counts as configured.
-            if (Registry.GetValue(@"HKEY_CLASSES_ROOT\Excel.Sheet.12\shell\Open\command\", null, string.Empty) == null)
+            // Only a missing key counts as not configured (Mono's Registry.GetValue returns the
+            // default even then); a missing default value still counts as configured.
+            if (Registry.ClassesRoot.OpenSubKey(@"Excel.Sheet.12\shell\Open\command") == null)
             {
                 return false;
 

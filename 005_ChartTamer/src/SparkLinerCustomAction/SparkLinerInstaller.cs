@@ -16,6 +16,18 @@ namespace SparkLinerCustomAction
     [RunInstaller(true)]
     public class SparkLinerInstaller : System.Configuration.Install.Installer
     {
+        private bool uninstalling;
+
+        /// <summary>
+        /// Mono's installutil announces /u through this call and then calls Install, which hands
+        /// over to Uninstall.
+        /// </summary>
+        protected override void OnBeforeUninstall(System.Collections.IDictionary savedState)
+        {
+            base.OnBeforeUninstall(savedState);
+            uninstalling = true;
+        }
+
         /// <summary>
         /// This method will be called after Installation completes.
         /// Modify this method if you need to perform additional operations 
@@ -24,6 +36,7 @@ namespace SparkLinerCustomAction
         /// <param name="stateSaver">the saved state.</param>
         public override void Install(System.Collections.IDictionary stateSaver)
         {
+            if (uninstalling) { Uninstall(stateSaver); return; }
             base.Install(stateSaver);
             string sExecutingPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             // Any failure other than InstallException is swallowed, so setup still completes when
@@ -74,7 +87,7 @@ namespace SparkLinerCustomAction
                 RegistryRights rights = RegistryRights.QueryValues | RegistryRights.SetValue | RegistryRights.CreateSubKey | RegistryRights.EnumerateSubKeys | RegistryRights.Notify | RegistryRights.ReadPermissions;
                 InheritanceFlags inheritance = InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit;
                 RegistryAccessRule rule = new RegistryAccessRule(userName, rights, inheritance, PropagationFlags.None, AccessControlType.Allow);
-                string keyPath = @"SOFTWARE\SparkLiner\License";
+                string keyPath = @"SOFTWARE\Jalrinia\Charttamer\1.0";
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath, true);
                 if (key == null)
                     key = Registry.LocalMachine.CreateSubKey(keyPath);
@@ -101,7 +114,7 @@ namespace SparkLinerCustomAction
                 try
                 {
                     // Removes the whole product key, licence included; a missing key is ignored.
-                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SparkLiner");
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Jalrinia\Charttamer");
                 }
                 catch { }
             }
