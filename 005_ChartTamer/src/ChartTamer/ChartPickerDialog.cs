@@ -712,9 +712,9 @@ namespace ChartTamer
 		
 		private void setGreytone()
 		{
-			for (int i= 0; i < gpkChartType.Rows.Count; i++)
+			for (int i= 0; i < gpkChartType.Columns.Count; i++)
 			{
-				// The label cell is greyed only when both picture cells beside it are disabled.
+				// Each column's label cell is greyed only when both picture cells below it are disabled.
 				if (!gpkChartType.Cells[i,1].Enabled && !gpkChartType.Cells[i,2].Enabled)
 				{
 					gpkChartType.Cells[i,0].ForeColor = ColorDefaults.DisabledColor;
