@@ -311,7 +311,7 @@ namespace ChartTamer
         }
 
         /// <summary>
-        /// The hook reports screen coordinates, which PointToClient maps into this control. Stops
+        /// The hook reports screen coordinates, which PointToClient maps into the toolbar. Stops
         /// at the first toolbar item without a list-type tag. It skips hidden buttons, does nothing
         /// when the hit button is already checked, and otherwise checks only the hit button with
         /// events enabled, so ColorPickerTypeChanged is raised.
@@ -330,7 +330,7 @@ namespace ChartTamer
                     continue;
                 }
 
-                if (but.Bounds.Contains(this.PointToClient(pt)))
+                if (but.Bounds.Contains(this.toolStrip1.PointToClient(pt)))
                 {
                     if (!but.Visible)
                     {

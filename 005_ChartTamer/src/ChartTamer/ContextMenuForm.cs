@@ -100,9 +100,9 @@ namespace ChartTamer
             // Starting size of the control
             this.Width = width;
             this.Show();
-            // Focusing makes this form active, so clicking elsewhere raises Deactivate and hides
+            // Activating makes this form active, so clicking elsewhere raises Deactivate and hides
             // it unless Locked.
-            this.Focus();
+            this.Activate();
         }
 
         /// <summary>Sets the control containing the tool that will display within the frm</summary>
