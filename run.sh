@@ -1,12 +1,11 @@
 #!/usr/bin/env bash
-# Installs what is missing (Debian's mono-complete, mono-xsp4, xvfb, xauth), builds everything
+# Installs what is missing (Debian's mono-complete, xvfb, xauth), builds everything
 # and runs the tests under Mono and Xvfb, or starts one of the programs:
 #   ./run.sh test | host | licensing-example | controls-example | activation-server | install | uninstall
 set -euo pipefail
 cd "$(dirname "$0")"
 need=()
 command -v mono >/dev/null || need+=(mono-complete)
-command -v xsp4 >/dev/null || need+=(mono-xsp4)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
 if [ ${#need[@]} -gt 0 ]; then
@@ -17,9 +16,15 @@ dotnet build ChartTamer.slnx -nologo -v q
 bin=bin/Debug/net48
 case "${1:-test}" in
 	test)
+		# The licence server stand-in at the address of the ActivationServiceUrl setting, for the activation tests.
+		mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ & server=$!
+		trap 'kill $server' EXIT
+		for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null && break || sleep 0.2; done
 		runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
 		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none
 		;;
+	licensing-example) mono examples/LicensingExample/$bin/LicensingExample.exe ;;
+	activation-server) mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ ;;
 	host) mono stubs/ExcelHost/$bin/ExcelHost.exe ;;
 	install) mono /usr/lib/mono/4.5/installutil.exe 005_ChartTamer/$bin/ChartTamer.dll ;;
 	uninstall) mono /usr/lib/mono/4.5/installutil.exe /u 005_ChartTamer/$bin/ChartTamer.dll ;;

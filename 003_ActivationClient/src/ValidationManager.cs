@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.Web.Services.Protocols;
+using System.Net;
 
 namespace ActivationClient
 {
@@ -18,8 +18,8 @@ namespace ActivationClient
     }
 
     /// <summary>
-    /// Calls the licence server through the SOAP proxy. Nothing throws: a SOAP fault comes back as
-    /// Server_Error and any other failure, such as an unreachable server, as Connection_Error.
+    /// Calls the licence server through the SOAP proxy. Nothing throws: a server that can't be reached
+    /// comes back as Connection_Error, and a SOAP fault or any other bad answer as Server_Error.
     /// </summary>
     public class ValidationManager
     {
@@ -65,7 +65,7 @@ namespace ActivationClient
         {
             if (_trace)
                 Trace.WriteLine(ex);
-            ret.ActivationResult = ex is SoapException ? ActivationResultType.Server_Error : ActivationResultType.Connection_Error;
+            ret.ActivationResult = ex is WebException && ((WebException)ex).Response == null ? ActivationResultType.Connection_Error : ActivationResultType.Server_Error;
             ret.FailureAction = (FailureActionType)ret.ActivationResult;
             ret.ErrorMessage = ex.Message;
         }

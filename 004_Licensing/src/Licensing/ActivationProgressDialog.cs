@@ -129,6 +129,7 @@ namespace Licensing
             progressTimer.Interval = 10;
             progressTimer.Tick += new EventHandler(OnTick);
             progressTimer.Start();
+            btCancel.Visible = true;
         }
 
         void OnTick(object sender, System.EventArgs e)
@@ -161,7 +162,7 @@ namespace Licensing
         {
             try
             {
-                cancelled = e.Cancelled;
+                cancelled |= e.Cancelled;
                 if (e.Error == null)
                 {
                     result = e.Result;
@@ -185,7 +186,10 @@ namespace Licensing
 
         void OnCancelClicked(object sender, EventArgs e)
         {
+            // The run's answer is not waited for: the dialog closes at once as cancelled.
             worker.CancelAsync();
+            cancelled = true;
+            Close();
         }
     }
 }
