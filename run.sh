@@ -26,6 +26,7 @@ case "${1:-test}" in
 	licensing-example) mono examples/LicensingExample/$bin/LicensingExample.exe ;;
 	activation-server) mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ ;;
 	host) mono stubs/ExcelHost/$bin/ExcelHost.exe ;;
+	controls-example) mono examples/ControlsExample/$bin/ControlsExample.exe ;;
 	install) mono /usr/lib/mono/4.5/installutil.exe 005_ChartTamer/$bin/ChartTamer.dll ;;
 	uninstall) mono /usr/lib/mono/4.5/installutil.exe /u 005_ChartTamer/$bin/ChartTamer.dll ;;
 	*) echo "unknown command: $1" >&2; exit 2 ;;

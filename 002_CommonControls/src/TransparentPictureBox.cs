@@ -64,13 +64,12 @@ namespace CommonControls
                 // dispose of the old image
                 if (_cache != null)
                 {
-                    // Disposes the previous image, even if it is the same object as the new value.
                     _cache.Dispose();
                 }
 
                 // make a new cached copy of the image to clear out old transparency
                 // and restore the real image if we have transparency
-                _cache = value;
+                _cache = value == null ? null : new Bitmap(value);
                 ResetImage();
                 MakeTransparent();
                 this.Invalidate();
@@ -84,6 +83,7 @@ namespace CommonControls
             if (base.Image != null)
             {
                 base.Image.Dispose();
+                base.Image = null;
             }
             if (_cache != null)
             {

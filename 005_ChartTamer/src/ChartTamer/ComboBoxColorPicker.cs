@@ -56,6 +56,8 @@ namespace ChartTamer
             // the selected item. That is how the swatch and name appear in the box.
             DropDownStyle = ComboBoxStyle.DropDownList;
             colorPickerCtl.ColorClick += new EventHandler<ColorPickerEventArgs>(colorPickerCtl_ColorClick);
+            colorPickerCtl.ColorClick += colorPickerCtrl_SelectedColorChanged;
+            colorPickerCtl.ColorModified += colorPickerCtrl_SelectedColorChanged;
             colorPickerCtl.BorderStyle = BorderStyle.None;
 
             // Enables smooth repainting operations of the control
@@ -312,6 +314,12 @@ namespace ChartTamer
                 return;
             }
             base.WndProc(ref m);
+        }
+        /// <summary>Under Mono no reflected CBN_DROPDOWN arrives and the list drops down: close it and show the color picker.</summary>
+        protected override void OnDropDown(EventArgs e)
+        {
+            base.OnDropDown(e);
+            BeginInvoke(new MethodInvoker(delegate { DroppedDown = false; ShowColorPicker(); }));
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Tamer.Controls
 	[ToolboxBitmap(typeof(VerticalLabel), "VerticalLabel.ico")]
 	public class VerticalLabel : Control
 	{
-		private string _Text;
+		private string _Text = string.Empty;
 		private DrawMode _TextDrawMode = DrawMode.BottomUp;
 		private System.ComponentModel.Container components = new System.ComponentModel.Container();
 
