@@ -18,10 +18,10 @@ case "${1:-test}" in
 	test)
 		# The licence server stand-in at the address of the ActivationServiceUrl setting, for the activation tests.
 		mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ & server=$!
-		trap 'kill $server' EXIT
+		trap 'kill $server 2>/dev/null; wait $server 2>/dev/null || true' EXIT
 		for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null && break || sleep 0.2; done
 		runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
-		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none
+		xvfb-run -a mono "$runner" tests/$bin/ChartTamer.Tests.dll -parallel none -noappdomain
 		;;
 	licensing-example) mono examples/LicensingExample/$bin/LicensingExample.exe ;;
 	activation-server) mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ ;;
