@@ -1,5 +1,5 @@
 <%@ WebService Language="C#" Class="ActivationService" %>
-// Stand-in for the licence server, served by Mono's xsp4 on 127.0.0.1 (./run.sh activation-server).
+// Stand-in for the licence server, served on 127.0.0.1 by ActivationServerHost (./run.sh activation-server).
 // It answers the two calls of the client's SOAP proxy and always refuses: no answer grants an
 // activation. The numbers are the client's ActivationResultType and FailureActionType codes.
 using System.Web.Services;
