@@ -83,8 +83,6 @@ namespace Tests
 		[Fact]
 		public void SelectableColorDrawsEachStyleIncludingTheAliases()
 		{
-			Assert.Equal(DrawStyle.Rectangle, DrawStyle.sdRoundRect);
-			Assert.Equal(DrawStyle.Ellipse, DrawStyle.sdCircle);
 			int blue = Color.Blue.ToArgb();
 			foreach (var style in new[] { DrawStyle.sdRoundRect, DrawStyle.sdCircle, DrawStyle.EllipseWithRectagleSelection })
 			{

@@ -12,9 +12,6 @@ namespace CommonControls
     public delegate void GraphicalPickerCellCheckedChangedEventHandler(object sender, GraphicalPickerCellCheckedChangedEventArgs e);
 
     /// <summary>
-    /// Order of drawing between columns and rows in the picker.
-    /// </summary>
-    /// <summary>
     /// The picker's cells, by column and row or by the Name set on them.
     /// </summary>
     public class GraphicalPickerPictureCheckBoxList : IEnumerable
@@ -71,6 +68,9 @@ namespace CommonControls
         }
     }
 
+    /// <summary>
+    /// Order of drawing between columns and rows in the picker.
+    /// </summary>
     public enum GraphicalPickerInterObjectsDrawMode
     {
         ColumnsOverRows,
