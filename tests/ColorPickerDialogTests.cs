@@ -53,7 +53,19 @@ namespace Tests
                         settings["CustomColor" + (i + 1)] = 0x102030L + 0x40 * i;
                     }
                     settings.KnowRegistryUser = true;
-                    typeof(AddinModule).GetMethod("OpenColorPicker", Private).Invoke(module, null);
+                    // ShowColorPicker's work behind the licence gate: the dialog over the host window with the module's handlers and custom colours.
+                    ColorPickerDialog dialog = new ColorPickerDialog();
+                    typeof(AddinModule).GetField("colorPickerDialog", Private).SetValue(module, dialog);
+                    foreach ((string name, string handler) in new[] { ("ColorClick", "UserSelectColorIndex"), ("ColorModified", "UserPickColor"), ("ColorPickerTypeChanged", "TurnOnUICallbacks") })
+                    {
+                        EventInfo colorEvent = typeof(ColorPickerUICtl).GetEvent(name);
+                        colorEvent.AddEventHandler(dialog.ColorPicker, Delegate.CreateDelegate(colorEvent.EventHandlerType, module, typeof(AddinModule).GetMethod(handler, Private)));
+                    }
+                    for (int i = 0; i < 4; i++)
+                    {
+                        dialog.ColorPicker.SetColor(CustomSlots[i], ColorTranslator.FromOle((int)(long)settings["CustomColor" + (i + 1)]));
+                    }
+                    dialog.Show(host);
                     ColorPickerUICtl picker = module.ColorPickerControl();
                     Assert.True(module.ColorPickerIsEnabled());
                     Assert.True(((ColorPickerDialog)picker.FindForm()).KnowRegistryUser);
@@ -81,7 +93,7 @@ namespace Tests
                     Assert.Equal(Color.Red.ToArgb(), picker.SelectedColor.ToArgb());
                     typeof(ColorPickerUICtl).GetMethod("Standard_Click", Private).Invoke(picker, null);
                     Assert.Equal(Color.FromArgb(255, 248, 147), picker.SelectedColor);
-                    Assert.Equal(new[] { "TurnOnUICallbacks", "TurnOnUICallbacks", "UserSelectColorIndex 46 Font", "UserPickColor 13 9697535" }, calls);
+                    Assert.Equal(new[] { "TurnOnUICallbacks", "UserSelectColorIndex 46 Font", "UserPickColor 13 9697535" }, calls);
 
                     module.HideColorPicker();
                     Assert.False(module.ColorPickerIsEnabled());

@@ -695,39 +695,32 @@ namespace ChartTamer {
                     return;
                 }
 
-                OpenColorPicker();
-            }
-        }
+                if (colorPickerDialog == null || !colorPickerDialog.Visible) {
+                    IntPtr xlHandle = APIUtils.GetXLMainWindowHandle(APIUtils.GetDesktopWindow());
+                    APIUtils.WindowWrapper parent = new APIUtils.WindowWrapper(xlHandle);
+                    colorPickerDialog = new ColorPickerDialog();
+                    // Each new dialog gets its own event subscriptions. Without them, colour
+                    // clicks and edits would not reach the macros.
+                    colorPickerDialog.ColorPicker.ColorClick += UserSelectColorIndex;
+                    colorPickerDialog.ColorPicker.ColorModified += UserPickColor;
+                    colorPickerDialog.ColorPicker.ColorPickerTypeChanged += TurnOnUICallbacks;
+                    // The four custom colours are saved as OLE colour integers and converted back
+                    // into Color values before they are placed into these picker slots.
+                    colorPickerDialog.ColorPicker.SetColor(47, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor1));
+                    colorPickerDialog.ColorPicker.SetColor(13, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor2));
+                    colorPickerDialog.ColorPicker.SetColor(54, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor3));
+                    colorPickerDialog.ColorPicker.SetColor(39, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor4));
+                    colorPickerDialog.Show(parent);
+                }
 
-        /// <summary>
-        /// What ShowColorPicker does once the licence is verified.
-        /// </summary>
-        private void OpenColorPicker() {
-            if (colorPickerDialog == null || !colorPickerDialog.Visible) {
-                IntPtr xlHandle = APIUtils.GetXLMainWindowHandle(APIUtils.GetDesktopWindow());
-                APIUtils.WindowWrapper parent = new APIUtils.WindowWrapper(xlHandle);
-                colorPickerDialog = new ColorPickerDialog();
-                // Each new dialog gets its own event subscriptions. Without them, colour
-                // clicks and edits would not reach the macros.
-                colorPickerDialog.ColorPicker.ColorClick += UserSelectColorIndex;
-                colorPickerDialog.ColorPicker.ColorModified += UserPickColor;
-                colorPickerDialog.ColorPicker.ColorPickerTypeChanged += TurnOnUICallbacks;
-                // The four custom colours are saved as OLE colour integers and converted back
-                // into Color values before they are placed into these picker slots.
-                colorPickerDialog.ColorPicker.SetColor(47, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor1));
-                colorPickerDialog.ColorPicker.SetColor(13, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor2));
-                colorPickerDialog.ColorPicker.SetColor(54, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor3));
-                colorPickerDialog.ColorPicker.SetColor(39, System.Drawing.ColorTranslator.FromOle((int)ChartTamer.Properties.Settings.Default.CustomColor4));
-                colorPickerDialog.Show(parent);
-            }
-
-            try {
-                // This runs even when the picker was already visible, so the callbacks are
-                // re-enabled on each call.
-                ExcelApp.Run("TurnOnUICallbacks", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
-            }
-            catch (System.Exception) {
-                // Excel seems to have thrown the exception
+                try {
+                    // This runs even when the picker was already visible, so the callbacks are
+                    // re-enabled on each call.
+                    ExcelApp.Run("TurnOnUICallbacks", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                }
+                catch (System.Exception) {
+                    // Excel seems to have thrown the exception
+                }
             }
         }
 
