@@ -2,6 +2,7 @@
 // application's in-memory sheet.
 using System;
 using System.Collections;
+using System.Linq;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -48,21 +49,24 @@ namespace Microsoft.Office.Interop.Excel
         public Range this[int row, int column] => new Range(application, Row + row - 1, Column + column - 1, 1, 1);
 
         /// <summary>
-        /// Outer edges are read from the edge cells, inside edges from the first inner edge.
+        /// Outer edges are read from the first edge cell and set on every edge cell, inside edges are
+        /// read from and set on the first inner edge.
         /// </summary>
         public Borders Borders => new Borders(index =>
         {
             switch (index)
             {
-                case XlBordersIndex.xlEdgeTop: return application.Edge(true, Row, Column);
-                case XlBordersIndex.xlEdgeBottom: return application.Edge(true, Row + rows, Column);
-                case XlBordersIndex.xlEdgeLeft: return application.Edge(false, Row, Column);
-                case XlBordersIndex.xlEdgeRight: return application.Edge(false, Row, Column + columns);
+                case XlBordersIndex.xlEdgeTop: return Along(columns, i => application.Edge(true, Row, Column + i));
+                case XlBordersIndex.xlEdgeBottom: return Along(columns, i => application.Edge(true, Row + rows, Column + i));
+                case XlBordersIndex.xlEdgeLeft: return Along(rows, i => application.Edge(false, Row + i, Column));
+                case XlBordersIndex.xlEdgeRight: return Along(rows, i => application.Edge(false, Row + i, Column + columns));
                 case XlBordersIndex.xlInsideHorizontal: return application.Edge(true, Row + 1, Column);
                 case XlBordersIndex.xlInsideVertical: return application.Edge(false, Row, Column + 1);
                 default: throw new ArgumentOutOfRangeException(nameof(index));
             }
         });
+
+        private static Border Along(int length, Func<int, Border> edge) => new Border(Enumerable.Range(0, length).Select(edge).ToArray());
 
         /// <summary>
         /// The cells row by row.
@@ -96,10 +100,26 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     public class Border
     {
-        public int LineStyle { get; set; } = (int)XlLineStyle.xlLineStyleNone;
+        // The sheet's edges this border reads from (the first) and sets (all): itself for one edge.
+        private readonly Border[] edges;
+        private int lineStyle = (int)XlLineStyle.xlLineStyleNone;
+        private int weight = (int)XlBorderWeight.xlThin;
+        private int colorIndex = (int)XlColorIndex.xlColorIndexAutomatic;
 
-        public int Weight { get; set; } = (int)XlBorderWeight.xlThin;
+        public Border()
+        {
+            edges = new[] { this };
+        }
 
-        public int ColorIndex { get; set; } = (int)XlColorIndex.xlColorIndexAutomatic;
+        internal Border(Border[] edges)
+        {
+            this.edges = edges;
+        }
+
+        public int LineStyle { get { return edges[0].lineStyle; } set { foreach (Border edge in edges) edge.lineStyle = value; } }
+
+        public int Weight { get { return edges[0].weight; } set { foreach (Border edge in edges) edge.weight = value; } }
+
+        public int ColorIndex { get { return edges[0].colorIndex; } set { foreach (Border edge in edges) edge.colorIndex = value; } }
     }
 }
