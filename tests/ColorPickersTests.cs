@@ -94,5 +94,18 @@ namespace Tests
 				Assert.Equal(blue, selected.GetPixel(10, 10).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void SelectableColorImageTakesItsColorWhereTheImageHasTheOverrideColor()
+		{
+			// The chart object swatches: a picture whose gray parts show the swatch's colour.
+			var image = new Bitmap(10, 10);
+			using (var g = Graphics.FromImage(image))
+				g.Clear(Color.Gray);
+			var swatch = new SelectableColor { DrawStyle = DrawStyle.Image, Image = image, Color = Color.Blue, Size = new Size(20, 20) };
+			var bitmap = new Bitmap(20, 20);
+			swatch.DrawToBitmap(bitmap, new Rectangle(0, 0, 20, 20));
+			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+		}
 	}
 }

@@ -595,6 +595,7 @@ namespace ColorPickers
 				for (int i = 0; i < colorControls[j].Count; i++)
 				{
 					this.Controls.Remove(colorControls[j][i]);
+					colorControls[j][i].Dispose();
 				}
 				colorControls[j].Clear();
 			}
@@ -649,9 +650,15 @@ namespace ColorPickers
 				this.Height = ColorControlsPadding.Bottom + ColorControlsPadding.Top + (Rows * ColorControlSize.Height) + (Rows * ColorControlSpaceBetweenRows);
 
 				// Adds 13 pixels for five-row grids on displays of 120 DPI or more.
-				if ((Rows == 5 && CreateGraphics().DpiX >= 120F))
+				if (Rows == 5)
 				{
-					this.Height += 13;
+					using (Graphics graphics = CreateGraphics())
+					{
+						if (graphics.DpiX >= 120F)
+						{
+							this.Height += 13;
+						}
+					}
 				}
 			}
 			if ((AutoWidth))
@@ -669,7 +676,7 @@ namespace ColorPickers
 			{
 				label2.AutoSize = false;
 				label2.Left = LabelPaddingLeft2 + ColorControlsPadding.Left + (Columns * ColorControlSize.Width) + ((Columns - 1) * ColorControlSpaceBetweenColumns);
-				label2.Width = this.Width - ColorControlsPadding.Left - label.Left;
+				label2.Width = this.Width - ColorControlsPadding.Left - label2.Left;
 				// Label2Row picks which grid row the second label lines up with; it is centred
 				// using the first label's height.
 				label2.Top = LabelPaddingTop2 + (Label2Row * (ColorControlSize.Height + ColorControlSpaceBetweenRows)) + (ColorControlSize.Height / 2) - (label.Height / 2) + ColorControlsPadding.Top + 1;

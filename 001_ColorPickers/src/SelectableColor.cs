@@ -29,6 +29,10 @@ namespace ColorPickers
             {
                 components.Dispose();
             }
+            if (disposing && _toolTip != null)
+            {
+                _toolTip.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -142,11 +146,11 @@ namespace ColorPickers
                 _toolTipText = value;
                 if (!string.IsNullOrEmpty(_toolTipText))
                 {
-                    // The old ToolTip is only cleared with RemoveAll, not disposed, before a new
-                    // one is made.
+                    // The old ToolTip is cleared and disposed before a new one is made.
                     if (_toolTip != null)
                     {
                         _toolTip.RemoveAll();
+                        _toolTip.Dispose();
                     }
                     _toolTip = new ToolTip();
                     _toolTip.SetToolTip(this, _toolTipText);
@@ -242,8 +246,8 @@ namespace ColorPickers
         }
 
         /// <summary>
-        /// Returns a copy of the image in which every pixel exactly equal to oldColor, alpha
-        /// included, becomes newColor; the source image is not changed.
+        /// Returns a copy of the image in which every pixel whose ARGB value equals oldColor's,
+        /// alpha included, becomes newColor; the source image is not changed.
         /// </summary>
         private Bitmap ChangeImageColor(Image image, Color oldColor, Color newColor)
         {
@@ -252,7 +256,7 @@ namespace ColorPickers
             {
                 for (var y = 0; y < bm.Height; y++)
                 {
-                    if (bm.GetPixel(x, y) == oldColor)
+                    if (bm.GetPixel(x, y).ToArgb() == oldColor.ToArgb())
                     {
                         bm.SetPixel(x, y, newColor);
                     }
@@ -286,6 +290,7 @@ namespace ColorPickers
             if (_colorindex == -1 && DrawHatchIfColorEmpty)
             {
                 var brushEmpty = new HatchBrush(HatchStyle.Percent60, Color.Black, this.BackColor);
+                brush.Dispose();
                 brush = brushEmpty;
             }
 
@@ -299,8 +304,8 @@ namespace ColorPickers
                 {
                     // Recolors a copy on every paint, so the cost grows with the image's pixel
                     // count.
-                    var bitmap = ChangeImageColor(_image, ImageColorToOverride, _color);
-                    e.Graphics.DrawImage(bitmap, 1, 1);
+                    using (var bitmap = ChangeImageColor(_image, ImageColorToOverride, _color))
+                        e.Graphics.DrawImage(bitmap, 1, 1);
                 }
                 if (selectionColor != Color.Empty)
                 {
@@ -308,6 +313,7 @@ namespace ColorPickers
                     // outline inside the client area.
                     e.Graphics.DrawRectangle(new Pen(selectionColor), 0, 0, this.ClientRectangle.Width-1, this.ClientRectangle.Height-1);
                 }
+                brush.Dispose();
                 return;
             }
             if (selectionColor != Color.Empty)
@@ -425,6 +431,7 @@ namespace ColorPickers
                     e.Graphics.DrawString(_buttonText, Font, new SolidBrush(Color.DimGray), x, y);
                 }
             }
+            brush.Dispose();
         }
 
         protected override void OnMouseEnter(EventArgs e)
