@@ -71,6 +71,44 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CellsOfAMultiCheckPickerToggleByPressAndLeaveTheOthersChecked()
+		{
+			var picker = new GraphicalPicker { Dimensions = new Point(3, 2) };
+			picker.Cells[0, 0].Checked = true;
+			MouseDown(picker.Cells[2, 1]);
+			Assert.Equal(new[] { picker.Cells[0, 0], picker.Cells[2, 1] }, picker.CheckedCells);
+			// Past the double-click interval, a press unchecks a checked cell.
+			typeof(PictureRadioCheckBox).GetField("screenLag", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(picker.Cells[0, 0], DateTime.MinValue);
+			MouseDown(picker.Cells[0, 0]);
+			Assert.Equal(new[] { picker.Cells[2, 1] }, picker.CheckedCells);
+		}
+
+		[Fact]
+		public void ColumnsAndRowsAreFoundByNameAfterARefusedRenameAndARemoval()
+		{
+			var picker = new GraphicalPicker { Dimensions = new Point(3, 3) };
+			string[] names = { "a", "b", "c" };
+			for (int i = 0; i < 3; i++)
+			{
+				picker.Columns[i].Name = names[i];
+				picker.Rows[i].Name = names[i];
+			}
+			Assert.Throws<ArgumentException>(() => picker.Columns[1].Name = "a");
+			Assert.Throws<ArgumentException>(() => picker.Rows[1].Name = "a");
+			Assert.Equal("b", picker.Columns[1].Name);
+			Assert.Same(picker.Rows[1], picker.Rows["b"]);
+
+			GraphicalPickerColumn c = picker.Columns[2];
+			GraphicalPickerRow r = picker.Rows[2];
+			picker.Columns.RemoveAt(0);
+			picker.Rows.RemoveAt(0);
+			Assert.Same(c, picker.Columns["c"]);
+			Assert.Same(r, picker.Rows["c"]);
+			c.Name = "d";
+			Assert.Same(c, picker.Columns["d"]);
+		}
+
+		[Fact]
 		public void CellsAreFoundByTheirCurrentName()
 		{
 			var picker = ChartPicker();

@@ -58,6 +58,10 @@ namespace Tests
 				Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(5, 25).ToArgb());
 				buttons[0].DrawToBitmap(bmp, new Rectangle(0, 0, 50, 50));
 				Assert.NotEqual(Color.Blue.ToArgb(), bmp.GetPixel(5, 25).ToArgb());
+				// A button too small for the picture inset still paints its frame.
+				buttons[2].Size = new Size(14, 14);
+				buttons[2].DrawToBitmap(bmp, new Rectangle(0, 0, 14, 14));
+				Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(5, 7).ToArgb());
 			}
 		}
 

@@ -89,21 +89,21 @@ namespace CommonControls
                 // The old name must be captured before assignment so the collection can drop its
                 // old lookup key.
                 string oldName = _name;
-                _name = value;
                 // Requires a collection; a column built without one throws here. A new name
-                // already used by another column makes the dictionary Add throw after _name has
-                // already been changed.
-                _coll.ColumnNameChanged(oldName, _name, _colIndex);
+                // already used by another column makes the collection throw before _name or the
+                // lookup has changed.
+                _coll.ColumnNameChanged(oldName, value, _colIndex);
+                _name = value;
             }
         }
 
         /// <summary>
-        /// Position given at construction; it is never updated, so removing an earlier column
-        /// leaves this and the name lookup pointing at a stale slot.
+        /// Position in the collection; removing an earlier column moves it down by one.
         /// </summary>
         public int ColIndex
         {
             get { return _colIndex; }
+            internal set { _colIndex = value; }
         }
 
         private GraphicalPickerColumn()

@@ -56,13 +56,14 @@ namespace CommonControls
 
         public void ColumnNameChanged(string oldName, string newName, int colIndex)
         {
-            // Remove before Add so renaming to the same name does not hit a duplicate key.
-            if (oldName != null && oldName != string.Empty)
-                _colNameDict.Remove(oldName);
-
-            // A name already held by another column throws ArgumentException.
-            if (newName != null && newName != string.Empty)
+            // Add before Remove, so a name already held by another column throws
+            // ArgumentException before the old key is dropped; renaming to the same name changes
+            // nothing.
+            if (newName != null && newName != string.Empty && newName != oldName)
                 _colNameDict.Add(newName, colIndex);
+
+            if (oldName != null && oldName != string.Empty && oldName != newName)
+                _colNameDict.Remove(oldName);
         }
 
         protected override void OnInsertComplete(int index, object value)
@@ -80,6 +81,14 @@ namespace CommonControls
             GraphicalPickerColumn col = (GraphicalPickerColumn)value;
             if (col.Name != null && col.Name != string.Empty)
                 _colNameDict.Remove(col.Name);
+            // The later columns move down one place, and so do their names' indexes.
+            for (int i = index; i < List.Count; i++)
+            {
+                GraphicalPickerColumn later = (GraphicalPickerColumn)List[i];
+                later.ColIndex = i;
+                if (later.Name != null && later.Name != string.Empty)
+                    _colNameDict[later.Name] = i;
+            }
             base.OnRemoveComplete(index, value);
         }
     }

@@ -40,19 +40,20 @@ namespace CommonControls
                 // The old name must be captured before assignment so the collection can drop its
                 // old lookup key.
                 string oldName = _name;
-                _name = value;
-                // Requires a collection; a duplicate name throws after _name has already been
+                // Requires a collection; a duplicate name throws before _name or the lookup has
                 // changed.
-                _coll.RowNameChanged(oldName, _name, _rowIndex);
+                _coll.RowNameChanged(oldName, value, _rowIndex);
+                _name = value;
             }
         }
 
         /// <summary>
-        /// Set at construction and never updated when rows are removed.
+        /// Position in the collection; removing an earlier row moves it down by one.
         /// </summary>
         public int RowIndex
         {
             get { return _rowIndex; }
+            internal set { _rowIndex = value; }
         }
 
         private GraphicalPickerRow()

@@ -53,12 +53,13 @@ namespace CommonControls
 
         public void RowNameChanged(string oldName, string newName, int rowIndex)
         {
-            // Remove before Add so renaming to the same name does not hit a duplicate key.
-            if (oldName != null && oldName != string.Empty)
-                _rowNameDict.Remove(oldName);
-
-            if (newName != null && newName != string.Empty)
+            // Add before Remove, so a name already held by another row throws ArgumentException
+            // before the old key is dropped; renaming to the same name changes nothing.
+            if (newName != null && newName != string.Empty && newName != oldName)
                 _rowNameDict.Add(newName, rowIndex);
+
+            if (oldName != null && oldName != string.Empty && oldName != newName)
+                _rowNameDict.Remove(oldName);
         }
 
         protected override void OnInsertComplete(int index, object value)
@@ -76,6 +77,14 @@ namespace CommonControls
             GraphicalPickerRow row = (GraphicalPickerRow)value;
             if (row.Name != null && row.Name != string.Empty)
                 _rowNameDict.Remove(row.Name);
+            // The later rows move down one place, and so do their names' indexes.
+            for (int i = index; i < List.Count; i++)
+            {
+                GraphicalPickerRow later = (GraphicalPickerRow)List[i];
+                later.RowIndex = i;
+                if (later.Name != null && later.Name != string.Empty)
+                    _rowNameDict[later.Name] = i;
+            }
             base.OnRemoveComplete(index, value);
         }
     }

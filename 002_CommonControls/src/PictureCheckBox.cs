@@ -588,8 +588,8 @@ namespace CommonControls
 		{
 			base.OnPaint(pe);
 
-			// Draw a rectangle to hide the native checkbox scroll
-			using (Brush _backgroundFillBrush = new SolidBrush(Color.White))
+			// Draw a rectangle in the current back colour to hide the native checkbox scroll
+			using (Brush _backgroundFillBrush = new SolidBrush(GetCurrentBackgroundColor()))
 			{
 				Rectangle rect = this.ClientRectangle;
 				int flatBorderSize = 2;

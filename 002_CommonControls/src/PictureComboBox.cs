@@ -145,7 +145,7 @@ namespace CommonControls
 		{
 			// Without DisplayTextClosed, text shows only for rows of the open list, never in the
 			// closed edit area.
-			if (_displayTextClosed || (DroppedDown && (e.State != DrawItemState.ComboBoxEdit)))
+			if (_displayTextClosed || (DroppedDown && ((e.State & DrawItemState.ComboBoxEdit) == 0)))
 			{
 
 				string textItem = Items[e.Index].ToString();

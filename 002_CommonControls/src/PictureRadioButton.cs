@@ -192,8 +192,8 @@ namespace CommonControls
 			}
 
 			// The picture is painted over whatever base drew in every layout except
-			// TextBeforeImage.
-			if (TextImageRelation != TextImageRelation.TextBeforeImage)
+			// TextBeforeImage, and only while the inset leaves it any room.
+			if (TextImageRelation != TextImageRelation.TextBeforeImage && _pictureBox.Width > 0 && _pictureBox.Height > 0)
 			{
 				using (Bitmap bmp = new Bitmap(_pictureBox.Width, _pictureBox.Height))
 				{

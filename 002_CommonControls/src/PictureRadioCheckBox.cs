@@ -105,8 +105,8 @@ namespace CommonControls
             // and _frameWidth.
             CreateFramePen();
 
-            // Mouse-down checks this control and unchecks every sibling of this type, whatever
-            // IsRadioButton says.
+            // Mouse-down checks a radio button and unchecks every sibling of this type; it toggles
+            // a check box.
             this.MouseDown += new MouseEventHandler(PictureCheckBox_MouseDown_nm);
         }
 
@@ -686,14 +686,14 @@ namespace CommonControls
 
         void PictureCheckBox_MouseDown_nm(object sender, MouseEventArgs e)
         {
-            Checked = true;
+            Checked = IsRadioButton || !Checked;
             // This needs a Parent. A mouse-down on a control with no parent throws here.
             foreach (Control ctrl in this.Parent.Controls)
             {
                 PictureRadioCheckBox cb = ctrl as PictureRadioCheckBox;
                 if (cb != null)
                 {
-                    if (cb.Checked && !cb.Equals(this))
+                    if (IsRadioButton && cb.Checked && !cb.Equals(this))
                     {
                         cb.Checked = false;
                     }

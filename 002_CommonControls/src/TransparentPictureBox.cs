@@ -109,6 +109,11 @@ namespace CommonControls
                 {
                     _cache.Dispose();
                 }
+                // the shown copy belongs to this control too
+                if (base.Image != null)
+                {
+                    base.Image.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
