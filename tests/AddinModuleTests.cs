@@ -62,6 +62,9 @@ namespace Tests
             Assert.Equal(new[] { "Color Management", "Toggle Visibility", "Format Chart Serie Borders", "Tamer Configuration", "Tamer Configuration", "Configuration", "Chart Selector", "Color Management", "Format Chart Serie Borders", "Show Selected Serie" }, ribbonButtons.Select(b => b.Caption));
             Assert.All(barButtons, b => Assert.Equal(typeof(AddinModule), Handler(b, "Click").Method.DeclaringType));
             Assert.All(ribbonButtons, b => Assert.Equal(typeof(AddinModule), Handler(b, "OnClick").Method.DeclaringType));
+            // Both "Tamer Configuration" buttons run the tamer configuration.
+            Assert.Equal("RunTamerConfiguration_RibbonClick", Handler(ribbonButtons[3], "OnClick").Method.Name);
+            Assert.Equal("RunTamerConfiguration_RibbonClick", Handler(ribbonButtons[4], "OnClick").Method.Name);
             // The small and large image lists come from the module's resources.
             Assert.Equal(6, barButtons[0].ImageList.Images.Count);
             Assert.Equal(4, ribbonButtons[3].ImageList.Images.Count);

@@ -161,6 +161,36 @@ namespace Tests
         }
 
         [Fact]
+        public void SecondDefaultButtonSetBeforeLoadIsShownAndADisposedPickerLeavesNoMouseHook()
+        {
+            ColorPickerUICtl picker = new ColorPickerUICtl { DefaultButtonText2 = "Second" };
+            picker.MainUILoad();
+            ColorPicker title = ((ColorPickerList)typeof(ColorPickerUICtl).GetField("colorPickerList", Private).GetValue(picker)).ColorPickers[0];
+            Assert.Equal(2, title.Columns);
+            Assert.Equal("Second", title.ButtonText2);
+
+            object hook = typeof(ColorPickerUICtl).GetField("mouseHook", Private).GetValue(picker);
+            System.Collections.ArrayList filters = (System.Collections.ArrayList)typeof(Application).GetField("message_filters", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(filters.Contains(hook));
+            picker.Dispose();
+            Assert.False(filters.Contains(hook));
+        }
+
+        [Fact]
+        public void DividerLineIsDrawnAcrossTheWholeControlWhateverPartIsRepainted()
+        {
+            Tamer.Controls.Line line = new Tamer.Controls.Line { Size = new Size(40, 10), DashStyle = System.Drawing.Drawing2D.DashStyle.Solid };
+            using (Bitmap bmp = new Bitmap(40, 10))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                typeof(Control).GetMethod("OnPaint", Private).Invoke(line, new object[] { new PaintEventArgs(g, new Rectangle(20, 0, 20, 10)) });
+                // The diagonal from (0, 0) to (39, 9) passes (30, 7); from the clip's corner it would pass (30, 5).
+                Assert.Equal(Color.DarkRed.ToArgb(), bmp.GetPixel(30, 7).ToArgb());
+                Assert.NotEqual(Color.DarkRed.ToArgb(), bmp.GetPixel(30, 5).ToArgb());
+            }
+        }
+
+        [Fact]
         public void ContextMenuFormOpensBelowItsParentAndHidesWhenDeactivatedUnlessLocked()
         {
             using (Form host = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(40, 30) })

@@ -127,19 +127,21 @@ namespace Tests
             string bin = Path.GetDirectoryName(typeof(InstallAddIn).Assembly.Location);
             string office = Path.Combine(Path.GetTempPath(), "InstallerTests");
             string charts = Path.Combine(office, "Office16", "Templates", "Charts");
-            string[] sources = { Path.Combine(bin, "Office16", "Excel.exe.config"), Path.Combine(bin, "SparkLiner - NBA Chart.ctf") };
-            string[] targets = new[] { "NBA", "Linear", "Gender", "Radial" }.Select(t => Path.Combine(charts, "SparkLiner - " + t + " Chart.ctf"))
-                .Concat(new[] { Path.Combine(office, "Office16", "Excel.exe.config") }).ToArray();
+            string[] templates = new[] { "NBA", "Linear", "Gender", "Radial" }.Select(t => "SparkLiner - " + t + " Chart.ctf").ToArray();
+            string[] sources = new[] { Path.Combine(bin, "Office16", "Excel.exe.config") }.Concat(templates.Select(t => Path.Combine(bin, t))).ToArray();
+            string[] targets = new[] { Path.Combine(office, "Office16", "Excel.exe.config") }.Concat(templates.Select(t => Path.Combine(charts, t))).ToArray();
             Directory.CreateDirectory(charts);
             Directory.CreateDirectory(Path.GetDirectoryName(sources[0]));
             try
             {
-                foreach (string source in sources) File.WriteAllText(source, "");
+                foreach (string source in sources) File.WriteAllText(source, Path.GetFileName(source));
+                // One template is there already: the missing ones still come, each with its own content.
+                File.WriteAllText(targets[1], "old");
                 Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + ProductKey, "Path", office);
                 InstallAddIn ia = new InstallAddIn();
                 ia.InstallAddin(true, "/opt/" + Mask, Mask, false);
                 Assert.True(ia.InstallConfigFile(false) && ia.InstallTemplate(false));
-                Assert.All(targets, t => Assert.True(File.Exists(t)));
+                Assert.Equal(sources.Select(Path.GetFileName), targets.Select(File.ReadAllText));
                 Assert.True(ia.InstallConfigFile(true) && ia.InstallTemplate(true));
                 Assert.All(targets, t => Assert.False(File.Exists(t)));
             }
@@ -147,7 +149,7 @@ namespace Tests
             {
                 Directory.Delete(office, true);
                 Directory.Delete(Path.GetDirectoryName(sources[0]), true);
-                File.Delete(sources[1]);
+                foreach (string source in sources.Skip(1)) File.Delete(source);
             }
         }
 

@@ -277,7 +277,7 @@ namespace ChartTamer {
             this.tamerDefaultsRibbonButton.ImageTransparentColor = System.Drawing.Color.White;
             this.tamerDefaultsRibbonButton.Ribbons = ((AddinExpress.MSO.ADXRibbons)(524288L));
             this.tamerDefaultsRibbonButton.Size = AddinExpress.MSO.ADXRibbonXControlSize.RibbonXControlLarge;
-            this.tamerDefaultsRibbonButton.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.ToggleAllSeries_RibbonClick);
+            this.tamerDefaultsRibbonButton.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.RunTamerConfiguration_RibbonClick);
             // 
             // chartToolsTab
             // 
@@ -698,6 +698,10 @@ namespace ChartTamer {
                 if (colorPickerDialog == null || !colorPickerDialog.Visible) {
                     IntPtr xlHandle = APIUtils.GetXLMainWindowHandle(APIUtils.GetDesktopWindow());
                     APIUtils.WindowWrapper parent = new APIUtils.WindowWrapper(xlHandle);
+                    // The hidden picker is replaced, so it is released first.
+                    if (colorPickerDialog != null) {
+                        colorPickerDialog.Dispose();
+                    }
                     colorPickerDialog = new ColorPickerDialog();
                     // Each new dialog gets its own event subscriptions. Without them, colour
                     // clicks and edits would not reach the macros.

@@ -1113,7 +1113,10 @@ namespace ChartTamer
 			// DpiX is read once and cached. Zero means it has not been read yet.
 			if (mintDpi == 0)
 			{
-				mintDpi = (int)this.CreateGraphics().DpiX;
+				using (Graphics graphics = this.CreateGraphics())
+				{
+					mintDpi = (int)graphics.DpiX;
+				}
 			}
 			return mintDpi;
 		}

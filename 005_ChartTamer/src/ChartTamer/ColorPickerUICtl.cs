@@ -143,7 +143,7 @@ namespace ChartTamer
         {
             InitializeComponent();
             initialItem = ColorPickerUICtl.ColorPickerListItemTypes.None;
-            // Scaled once here. CalculateSelfHite then adds it inside another GetPPI call.
+            // Scaled once here. CalculateSelfHite adds it to the scaled list height.
             labellabelYAdjust = (this.GetPPI(7));
             showBorder = showLine = showText = true;
             // Keeps the swatches in step with palette edits made anywhere else that share
@@ -301,8 +301,9 @@ namespace ChartTamer
         }
 
         /// <summary>
-        /// Installs a global mouse hook. The hook exists so that a press on a toolbar button
-        /// switches the checked part on mouse down, without waiting for the ToolStrip click.
+        /// Installs a global mouse hook, removed when the control is disposed. The hook exists so
+        /// that a press on a toolbar button switches the checked part on mouse down, without
+        /// waiting for the ToolStrip click.
         /// </summary>
         private void SetUpMouseHook()
         {
@@ -838,7 +839,7 @@ namespace ChartTamer
                     this.colorPickerList.ColorPickers[0].ButtonTextFont = this.titleFont;
                     if (this.buttonText2 != "")
                     {
-                         this.colorPickerList.ColorPickers[0].SetColor(0, 1, transparent, -2, this.defaultButtonText);
+                         this.colorPickerList.ColorPickers[0].SetColor(0, 1, transparent, -2, this.buttonText2);
                          this.colorPickerList.ColorPickers[0].ButtonText2 = this.buttonText2;
                          this.colorPickerList.ColorPickers[0].ButtonTextFont = this.titleFont;
                          this.colorPickerList.ColorPickers[0].ButtonText2Color = Color.DimGray;
@@ -874,7 +875,10 @@ namespace ChartTamer
         {
             if (this.curResolution == 0)
             {
-                this.curResolution = (int)this.CreateGraphics().DpiX;
+                using (Graphics graphics = this.CreateGraphics())
+                {
+                    this.curResolution = (int)graphics.DpiX;
+                }
             }
             return this.curResolution;
         }
@@ -920,7 +924,7 @@ namespace ChartTamer
         {
             if(showText)
             {
-                this.colorPickerList.Height = (GetPPI(214 + labellabelYAdjust - 2));
+                this.colorPickerList.Height = (GetPPI(214 - 2) + labellabelYAdjust);
             }
             else
             {
@@ -935,7 +939,11 @@ namespace ChartTamer
         /// </summary>
         void SetupBaseIconPicker(ref ColorPicker cp)
         {
-            int width = (int)(this.CreateGraphics().MeasureString("More Colors (custom)", this.Font).Width);
+            int width;
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                width = (int)(graphics.MeasureString("More Colors (custom)", this.Font).Width);
+            }
             cp.AutoHeight = true;
             cp.AutoWidth = true;
             cp.Label.Font = titleFont;
@@ -1043,7 +1051,7 @@ namespace ChartTamer
         /// </summary>
         void Custom_Click()
         {
-            ColorDialog colorDialog = new ColorDialog();
+            using (ColorDialog colorDialog = new ColorDialog())
             if (colorDialog.ShowDialog(this) == DialogResult.OK)
             {
                 SetColor(SelectedColorIndex, colorDialog.Color);
@@ -1389,8 +1397,11 @@ namespace ChartTamer
                 colorPickerList.Controls.Add(this.distinctText);
             }
             this.distinctText.AutoSize = false;
-            this.distinctText.Height = ((int)this.distinctText.CreateGraphics().MeasureString(this.distinctText.Text, this.distinctText.Font).Height);
-            this.distinctText.Width = ((int)this.distinctText.CreateGraphics().MeasureString(this.distinctText.Text, this.distinctText.Font).Width) + 5;
+            using (Graphics graphics = this.distinctText.CreateGraphics())
+            {
+                this.distinctText.Height = ((int)graphics.MeasureString(this.distinctText.Text, this.distinctText.Font).Height);
+                this.distinctText.Width = ((int)graphics.MeasureString(this.distinctText.Text, this.distinctText.Font).Width) + 5;
+            }
             int left = picker.Left + picker.Padding.Left + picker.ColorControlsPadding.Left + 1;
             distinctLine.Location = new System.Drawing.Point(left, picker.Top - textGap - 1);
             distinctLine.Size = new System.Drawing.Size((picker.LastColorControlX - distinctLine.Left), 1);
@@ -1560,6 +1571,8 @@ namespace ChartTamer
             // SetupCategoryTitle, and index 1 must be the accent picker for the right-click menu.
             ColorPicker categoryTitleColorPicker = CreateCategoryColorPicker();
             colorPickerList.AddColorPicker(categoryTitleColorPicker);
+            // Applies the default button texts set before this load.
+            SetupCategoryTitle();
             ColorPicker pickerBanana = CreateColorChooserColorPicker();
             colorPickerList.AddColorPicker(pickerBanana);
             ColorPicker moreColorPicker = CreateMoreColorPicker();
@@ -1619,6 +1632,11 @@ namespace ChartTamer
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                mouseHook.Uninstall();
+                colorPalette.ColorChanged -= CurrentColorPalette_ColorChanged;
             }
             base.Dispose(disposing);
         }

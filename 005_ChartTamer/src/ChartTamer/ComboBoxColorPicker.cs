@@ -77,6 +77,9 @@ namespace ChartTamer
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) { components.Dispose(); }
+            // The picker and its pop-up belong to this control.
+            if (disposing && colorPickerCtl.FindForm() != null) { colorPickerCtl.FindForm().Dispose(); }
+            if (disposing) { colorPickerCtl.Dispose(); }
             base.Dispose(disposing);
         }
 
@@ -271,11 +274,12 @@ namespace ChartTamer
                 Rectangle ccRect = new Rectangle(bRect.X + 2, e.Bounds.Y + 2, e.Bounds.Height - 5, e.Bounds.Height - 5);
 
                 // Fill with background color
-                e.Graphics.FillRectangle(new SolidBrush(SelectedColor), ccRect);
+                using (SolidBrush brush = new SolidBrush(SelectedColor)) { e.Graphics.FillRectangle(brush, ccRect); }
 
                 // Draw border
                 Pen pen = new Pen(Color.LightGray, 1);
                 e.Graphics.DrawRectangle(pen, ccRect);
+                pen.Dispose();
 
                 // Draw item text
                 if (colorPickerCtl != null)

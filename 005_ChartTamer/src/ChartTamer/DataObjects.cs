@@ -279,7 +279,7 @@ namespace ChartTamer
         public int Dpi
         {
             // Each read creates a Graphics for this control, and SC reads it on every call.
-            get { return (int)this.CreateGraphics().DpiX; }
+            get { using (Graphics graphics = this.CreateGraphics()) { return (int)graphics.DpiX; } }
         }
 
 

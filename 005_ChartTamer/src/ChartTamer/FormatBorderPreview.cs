@@ -167,8 +167,8 @@ namespace ChartTamer
             {
                 e.Graphics.DrawLine(pen, BoxMargin, Bottom / 2, BoxMargin + BoxSize - edgeAdjust, Bottom / 2);   // middle line on left
                 e.Graphics.DrawLine(pen, Right - BoxMargin, Bottom / 2, Right - (BoxMargin + BoxSize - edgeAdjust), Bottom / 2);   // middle line on right
-                e.Graphics.DrawLine(pen, BoxMargin + BoxSize - edgeAdjust, Bottom / 2 - bm, BoxMargin + BoxSize - edgeAdjust, Bottom / 2 + BoxSize);   // >| on left
-                e.Graphics.DrawLine(pen, Right - (BoxMargin + BoxSize) + edgeAdjust, Bottom / 2 - bm, Right - (BoxMargin + BoxSize) + edgeAdjust, Bottom / 2 + BoxSize);   // >| on right
+                e.Graphics.DrawLine(pen, BoxMargin + BoxSize - edgeAdjust, Bottom / 2 - bm, BoxMargin + BoxSize - edgeAdjust, Bottom / 2 + bm);   // >| on left
+                e.Graphics.DrawLine(pen, Right - (BoxMargin + BoxSize) + edgeAdjust, Bottom / 2 - bm, Right - (BoxMargin + BoxSize) + edgeAdjust, Bottom / 2 + bm);   // >| on right
                 DrawAndFormatPS(e.Graphics, FormatBordersDialog.BorderPart.Horizontal);
             }
 
@@ -255,10 +255,12 @@ namespace ChartTamer
             // If fourth state; the boarder value may vary
             if (m_penStyles[(int)bp].IsSet == FormatBordersDialog.SetType.Undefined)
             {
-                HatchBrush hb = new HatchBrush(HatchStyle.Percent50, Color.Black, BoxPanel.BackColor);
-                Pen dp = new Pen(hb);
-                dp.Width = 3;
-                graphics.DrawLine(dp, startX, startY, endX, endY);
+                using (HatchBrush hb = new HatchBrush(HatchStyle.Percent50, Color.Black, BoxPanel.BackColor))
+                using (Pen dp = new Pen(hb))
+                {
+                    dp.Width = 3;
+                    graphics.DrawLine(dp, startX, startY, endX, endY);
+                }
                 return;
             }
 

@@ -130,6 +130,8 @@ namespace ChartTamer
                     && ((BorderStyle)_penStyles[i]).Weight == weight
                     )
                 {
+                    // The part's previous pen is released once the preview holds the new one.
+                    Pen oldPen = _borderStyles[(int)part].Pen;
                     _borderStyles[(int)part].Pen = (System.Drawing.Pen)((BorderStyle)_penStyles[i]).Pen.Clone();
                     _borderStyles[(int)part].LineStyle = lineStyle;
                     _borderStyles[(int)part].Weight = weight;
@@ -165,6 +167,10 @@ namespace ChartTamer
                     // This copies the values into the preview but does not repaint it. Callers
                     // refresh preBorders themselves.
                     OnBorderStyleChanged();
+                    if (oldPen != null)
+                    {
+                        oldPen.Dispose();
+                    }
 
                     return true;
                 }
@@ -321,9 +327,11 @@ namespace ChartTamer
             }
             if ((e.State & DrawItemState.Focus) > 0)
             {
-                Pen borderPen = new Pen(Color.Black);
-                borderPen.DashStyle = DashStyle.Dot;
-                e.Graphics.DrawRectangle(borderPen, borderMargin, borderMargin, e.Bounds.Width - (borderMargin * 2), e.Bounds.Height - (borderMargin * 2));
+                using (Pen borderPen = new Pen(Color.Black))
+                {
+                    borderPen.DashStyle = DashStyle.Dot;
+                    e.Graphics.DrawRectangle(borderPen, borderMargin, borderMargin, e.Bounds.Width - (borderMargin * 2), e.Bounds.Height - (borderMargin * 2));
+                }
             }
             e.Graphics.ResetTransform();
             e.Graphics.ResetClip();
@@ -493,7 +501,10 @@ namespace ChartTamer
             preBorders.Refresh();
             cpickerBordersBackground1.DefaultButtonText = "Automatic";
             // adjust the height of the listbox based on DPI
-            lbWeights.ItemHeight = (int)Math.Round(.15625 * this.CreateGraphics().DpiX);
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                lbWeights.ItemHeight = (int)Math.Round(.15625 * graphics.DpiX);
+            }
             lbWeights.ClientSize = new Size(lbWeights.ClientSize.Width, 5 * (lbWeights.ItemHeight));
             // There are two columns across the list width, less a 2-pixel margin on each side.
             lbWeights.ColumnWidth = (lbWeights.Width / 2) - 4; // because of the 2 pixel margin
@@ -504,9 +515,12 @@ namespace ChartTamer
             lblBorders.Top = lbWeights.Top - lblBorders.Height;
             // apply system colors
             ColorDefaults.SetControls(this);
-            if (this.CreateGraphics().DpiX >= 120f)
+            using (Graphics graphics = this.CreateGraphics())
             {
-                cpickerBordersBackground1.Width -= 5;
+                if (graphics.DpiX >= 120f)
+                {
+                    cpickerBordersBackground1.Width -= 5;
+                }
             }
 
             // Inner lines the caller hides get neither a check box nor the Inside preset.
@@ -968,8 +982,8 @@ namespace ChartTamer
             {
                 ColorIndex = -1;
                 IsSet = SetType.Undefined;
-                LineStyle = XlLineStyle.xlContinuous;
-                Weight = XlBorderWeight.xlThin;
+                LineStyle = lineStyle;
+                Weight = weight;
                 Pen = Pens.Black;
             }
 
@@ -977,8 +991,8 @@ namespace ChartTamer
             {
                 ColorIndex = -1;
                 IsSet = isSet;
-                LineStyle = XlLineStyle.xlContinuous;
-                Weight = XlBorderWeight.xlThin;
+                LineStyle = lineStyle;
+                Weight = weight;
                 Pen = Pens.Black;
             }
 

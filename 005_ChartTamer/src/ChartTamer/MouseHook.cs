@@ -38,6 +38,11 @@ namespace ChartTamer
             Application.AddMessageFilter(this);
         }
 
+        public void Uninstall()
+        {
+            Application.RemoveMessageFilter(this);
+        }
+
         /// <summary>
         /// Never consumes the message. The press position comes in the window's client
         /// coordinates, low word x and high word y.

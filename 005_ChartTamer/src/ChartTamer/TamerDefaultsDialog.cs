@@ -29,7 +29,8 @@ namespace ChartTamer
         ColorPalette palette = ColorPalette.Instance;
 
         /// <summary>
-        /// Subscribes to the shared palette so that palette edits show up in the non-data objects.
+        /// Subscribes to the shared palette so that palette edits show up in the non-data objects,
+        /// until the dialog is disposed.
         /// </summary>
         public TamerDefaultsDialog()
         {
@@ -548,6 +549,10 @@ namespace ChartTamer
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                palette.ColorChanged -= palette_ColorChanged;
             }
             base.Dispose(disposing);
         }

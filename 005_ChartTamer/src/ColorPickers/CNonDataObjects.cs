@@ -39,7 +39,10 @@ namespace ColorPickers
         /// </summary>
         int PointsToPixels(int points)
         {
-            return (int)Math.Round((points * CreateGraphics().DpiX) / 96);
+            using (Graphics graphics = CreateGraphics())
+            {
+                return (int)Math.Round((points * graphics.DpiX) / 96);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -106,8 +109,11 @@ namespace ColorPickers
             e.Graphics.FillRectangle(Brushes.Gray, legendRect.Left + 5, legendRect.Top + PointsToPixels(8), 8, PointsToPixels(10));
             e.Graphics.FillRectangle(Brushes.Gray, legendRect.Left + 5, legendRect.Top + PointsToPixels(23), 8, PointsToPixels(10));
 
-            e.Graphics.DrawString("Legend", new Font("Calibri", 7), Brushes.Gray, legendRect.Left + 15, legendRect.Top + PointsToPixels(8));
-            e.Graphics.DrawString("Entry", new Font("Calibri", 7), Brushes.Gray, legendRect.Left + 15, legendRect.Top + PointsToPixels(23));
+            using (Font font = new Font("Calibri", 7))
+            {
+                e.Graphics.DrawString("Legend", font, Brushes.Gray, legendRect.Left + 15, legendRect.Top + PointsToPixels(8));
+                e.Graphics.DrawString("Entry", font, Brushes.Gray, legendRect.Left + 15, legendRect.Top + PointsToPixels(23));
+            }
         }
 
         /// <summary>

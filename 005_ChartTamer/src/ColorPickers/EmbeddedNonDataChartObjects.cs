@@ -180,8 +180,7 @@ namespace ColorPickers
             plotAreaFillLine.Width = 1;
             plotAreaBorderLine.Width = 1;
             ChartTamer.ColorDefaults.SetControls(this);
-            // Subscribes to the shared palette singleton; this handler stays attached for as long
-            // as that instance is alive.
+            // Subscribes to the shared palette singleton until this control is disposed.
             _colorPalette.ColorChanged += new EventHandler<ColorPickerEventArgs>(_parent_ColorChanged);
         }
 
@@ -190,6 +189,10 @@ namespace ColorPickers
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _colorPalette.ColorChanged -= _parent_ColorChanged;
             }
             base.Dispose(disposing);
         }

@@ -242,12 +242,16 @@ namespace InstallXLA
                             if (!string.IsNullOrEmpty(entryValue))
                             {
                                 if (entryValue.Contains("SparkLinerAddin.xll"))
+                                {
+                                    rk.Close();
                                     return true;
+                                }
                             }                            
                         }
                     }
                 }
             }
+            rk.Close();
            
             return false;
         }
@@ -387,19 +391,17 @@ namespace InstallXLA
                                 }
                                 else
                                 {
-                                    // Copies run when any template is missing, without
-                                    // overwriting, so an existing file throws IOException, which
-                                    // is swallowed and stops the remaining copies.
+                                    // Copies run when any template is missing; each template
+                                    // comes from its own file and overwrites one already there.
                                     if (!File.Exists(Path.Combine(scPath, @"SparkLiner - NBA Chart.ctf")) ||
                                         !File.Exists(Path.Combine(scPath, @"SparkLiner - Linear Chart.ctf")) ||
                                         !File.Exists(Path.Combine(scPath, @"SparkLiner - Gender Chart.ctf")) ||
                                         !File.Exists(Path.Combine(scPath, @"SparkLiner - Radial Chart.ctf")))
                                     {
-                                        // All four targets are copied from the same source file.
-                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - NBA Chart.ctf"), Path.Combine(scPath, @"SparkLiner - NBA Chart.ctf"), false);
-                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - NBA Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Linear Chart.ctf"), false);
-                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - NBA Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Gender Chart.ctf"), false);                                        
-                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - NBA Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Radial Chart.ctf"), false);
+                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - NBA Chart.ctf"), Path.Combine(scPath, @"SparkLiner - NBA Chart.ctf"), true);
+                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - Linear Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Linear Chart.ctf"), true);
+                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - Gender Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Gender Chart.ctf"), true);                                        
+                                        File.Copy(Path.Combine(sExecutingPath, @"SparkLiner - Radial Chart.ctf"), Path.Combine(scPath, @"SparkLiner - Radial Chart.ctf"), true);
                                     }
                                 }
                             }

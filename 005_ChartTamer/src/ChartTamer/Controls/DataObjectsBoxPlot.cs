@@ -128,8 +128,11 @@ namespace ChartTamer.Controls
             {
                 // Whiskers sit at x = width/2 + 1 (8 by default) and run topLength (10) px from
                 // each edge: y 0..10 and 49..59.
-                e.Graphics.DrawLine(new Pen(theLine, 2), width / 2 + 1, 0, width / 2 + 1, topLength);
-                e.Graphics.DrawLine(new Pen(theLine, 2), width / 2 + 1, height - topLength, width / 2 + 1, height);
+                using (Pen pen = new Pen(theLine, 2))
+                {
+                    e.Graphics.DrawLine(pen, width / 2 + 1, 0, width / 2 + 1, topLength);
+                    e.Graphics.DrawLine(pen, width / 2 + 1, height - topLength, width / 2 + 1, height);
+                }
             }
             // Fill
             if (theFill != Color.Empty)
@@ -137,20 +140,29 @@ namespace ChartTamer.Controls
                 // The box spans from y topLength with height height - 2*topLength (39 by default),
                 // so it needs a client height above 21. Color.Empty skips a part; the Transparent
                 // default fill still passes the test.
-                e.Graphics.FillRectangle(new SolidBrush(theFill), 0, topLength, width, height - topLength * 2);
+                using (SolidBrush brush = new SolidBrush(theFill))
+                {
+                    e.Graphics.FillRectangle(brush, 0, topLength, width, height - topLength * 2);
+                }
             }
             // Center
             if (theCenter != Color.Empty)
             {
                 // The median line is drawn after the fill so it stays visible on an opaque fill.
-                e.Graphics.DrawLine(new Pen(theCenter, 2), 0, height / 2, width, height / 2);
+                using (Pen pen = new Pen(theCenter, 2))
+                {
+                    e.Graphics.DrawLine(pen, 0, height / 2, width, height / 2);
+                }
             }
             // Border 
             if (theBorder != Color.Empty)
             {
                 // Border drawn last so it covers the fill edges. Starting at x 1 with width - 1
                 // keeps the 2 px pen inside the client area.
-                e.Graphics.DrawRectangle(new Pen(theBorder, 2), 1, topLength, width - 1, height - topLength * 2);
+                using (Pen pen = new Pen(theBorder, 2))
+                {
+                    e.Graphics.DrawRectangle(pen, 1, topLength, width - 1, height - topLength * 2);
+                }
             }
         }
 

@@ -95,14 +95,20 @@ namespace ChartTamer.Controls
             if (theCenter != Color.Empty)
             {
                 // Color.Empty hides a part; the Black defaults draw both.
-                e.Graphics.DrawLine(new Pen(theCenter, 2), 0, height / 2, width, height / 2);
+                using (Pen pen = new Pen(theCenter, 2))
+                {
+                    e.Graphics.DrawLine(pen, 0, height / 2, width, height / 2);
+                }
             }
             // Line
             if (theLine != Color.Empty)
             {
                 // The vertical line is drawn after the center line, so it covers the crossing. It
                 // sits at x 1 so the 2 px pen stays inside the left edge.
-                e.Graphics.DrawLine(new Pen(theLine, 2), 1, 0, 1, height);
+                using (Pen pen = new Pen(theLine, 2))
+                {
+                    e.Graphics.DrawLine(pen, 1, 0, 1, height);
+                }
             }
         }
 

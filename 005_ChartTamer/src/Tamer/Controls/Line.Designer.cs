@@ -32,6 +32,7 @@ namespace Tamer.Controls
             set
             {
                 lineColor = value;
+                Invalidate();
             }
         }
 
@@ -44,6 +45,7 @@ namespace Tamer.Controls
             set
             {
                 dashStyle = value;
+                Invalidate();
             }
         }
 
@@ -51,7 +53,7 @@ namespace Tamer.Controls
         {
             Pen pen = new Pen(lineColor);
             pen.DashStyle = dashStyle;
-            e.Graphics.DrawLine(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Right-1, e.ClipRectangle.Bottom-1);
+            e.Graphics.DrawLine(pen, ClientRectangle.Left, ClientRectangle.Top, ClientRectangle.Right-1, ClientRectangle.Bottom-1);
             pen.Dispose();
         }
 

@@ -93,6 +93,9 @@ namespace Tamer.Controls
 				e.Graphics.RotateTransform(90);
 				e.Graphics.DrawString(_Text, this.Font, sBasicForeGroundColor, 0, 0, StringFormat.GenericTypographic);
 			}
+			pBasicBackColor.Dispose();
+			sBasicBackColor.Dispose();
+			sBasicForeGroundColor.Dispose();
 		}
 
 		#endregion
