@@ -78,8 +78,12 @@ namespace ChartTamer
         {
             if (disposing && (components != null)) { components.Dispose(); }
             // The picker and its pop-up belong to this control.
-            if (disposing && colorPickerCtl.FindForm() != null) { colorPickerCtl.FindForm().Dispose(); }
-            if (disposing) { colorPickerCtl.Dispose(); }
+            if (disposing)
+            {
+                Form popup = colorPickerCtl.FindForm();
+                if (popup != null) { popup.Dispose(); }
+                colorPickerCtl.Dispose();
+            }
             base.Dispose(disposing);
         }
 
