@@ -27,7 +27,7 @@ case "${1:-test}" in
 	activation-server) mono stubs/ActivationServer/bin/ActivationServer.exe http://127.0.0.1:8090/ ;;
 	host) mono stubs/ExcelHost/$bin/ExcelHost.exe ;;
 	controls-example) mono examples/ControlsExample/$bin/ControlsExample.exe ;;
-	install) mono /usr/lib/mono/4.5/installutil.exe 005_ChartTamer/$bin/ChartTamer.dll ;;
-	uninstall) mono /usr/lib/mono/4.5/installutil.exe /u 005_ChartTamer/$bin/ChartTamer.dll ;;
+	install) mono /usr/lib/mono/4.5/installutil.exe ChartTamer/$bin/ChartTamer.dll ;;
+	uninstall) mono /usr/lib/mono/4.5/installutil.exe /u ChartTamer/$bin/ChartTamer.dll ;;
 	*) echo "unknown command: $1" >&2; exit 2 ;;
 esac
