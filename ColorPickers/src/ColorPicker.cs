@@ -520,7 +520,7 @@ namespace ColorPickers
 		}
 
 		private bool autoWidth = false;
-		private bool autoHeigh = false;
+		private bool autoHeight = false;
 
 		public bool AutoWidth
 		{
@@ -545,13 +545,13 @@ namespace ColorPickers
 			get
 			{
 				{
-					return autoHeigh;
+					return autoHeight;
 				}
 			}
 			set
 			{
 				{
-					autoHeigh = value;
+					autoHeight = value;
 
 					AdjustSize();
 				}
