@@ -728,18 +728,18 @@ namespace ColorPickers
 			MouseEventArgs m = (MouseEventArgs)e;
 			SelectableColor cs = (SelectableColor)sender;
 			EventHandler<ColorPickerEventArgs> handler = ColorClick;
-			ColorPickerEventArgs _event = new ColorPickerEventArgs();
+			ColorPickerEventArgs args = new ColorPickerEventArgs();
 
 			DeselectAllColors();
 			cs.Selected = true;
-			_event.Color = cs.Color;
-			_event.Selected = cs.Selected;
-			_event.ColorIndex = cs.ColorIndex;
-			_event.Button = m.Button;
+			args.Color = cs.Color;
+			args.Selected = cs.Selected;
+			args.ColorIndex = cs.ColorIndex;
+			args.Button = m.Button;
 
 			if ((handler != null))
 			{
-				handler(this, _event);
+				handler(this, args);
 			}
 		}
 
@@ -749,7 +749,6 @@ namespace ColorPickers
 		/// </summary>
 		private void cs_click(object sender, MouseEventArgs e)
 		{
-			SelectableColor cs = (SelectableColor)sender;
 			EventHandler<MouseEventArgs> handler = ColorMouseClick;
 
 			if ((handler != null))
