@@ -36,8 +36,8 @@ namespace ColorPickers
 			colorpickers.Add(colorpicker);
 			this.Controls.Add(colorpicker);
 
-			colorpicker.ColorClick += colorcontrol_click;
-			colorpicker.ColorMouseClick += colorcontrol_click;
+			colorpicker.ColorClick += colorpicker_click;
+			colorpicker.ColorMouseClick += colorpicker_click;
 
 			AdjustColorPickerPositions();
 			colorpicker.Visible = true;
@@ -119,7 +119,7 @@ namespace ColorPickers
 		/// The sending picker has already updated its own selection, so only the other pickers are
 		/// cleared.
 		/// </summary>
-		void colorcontrol_click(object sender, ColorPickerEventArgs e)
+		void colorpicker_click(object sender, ColorPickerEventArgs e)
 		{
 			ColorPicker colorpicker = (ColorPicker)sender;
 
@@ -140,7 +140,7 @@ namespace ColorPickers
 		}
 
 		public event EventHandler<MouseEventArgs> ColorMouseClick;
-		void colorcontrol_click(object sender, MouseEventArgs e)
+		void colorpicker_click(object sender, MouseEventArgs e)
 		{
 			EventHandler<MouseEventArgs> handler = ColorMouseClick;
 
