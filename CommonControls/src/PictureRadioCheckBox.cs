@@ -211,7 +211,7 @@ namespace CommonControls
         /// Gets or sets the image to display placed over this control if it is disabled. Set this to 
         /// null to enable automatic gray scaling of the normal image if PaintGrayScale is set to true.
         /// </summary>
-        public Image DiabledImage
+        public Image DisabledImage
         {
             get
             {

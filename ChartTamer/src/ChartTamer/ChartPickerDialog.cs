@@ -1166,84 +1166,84 @@ namespace ChartTamer
 			gpkChartType.Cells[0, 0].Text = "Categories";
 			
 			gpkChartType.Cells[0, 1].Image = ChartTamer.AddinRibbon.categoriesColumnEnabled;
-			gpkChartType.Cells[0, 1].DiabledImage = ChartTamer.AddinRibbon.categoriesColumnDisabled;
+			gpkChartType.Cells[0, 1].DisabledImage = ChartTamer.AddinRibbon.categoriesColumnDisabled;
 			gpkChartType.Cells[0, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[0,1].Name = ((int) ChartPickerDialog.ChartType.Column).ToString();
 			
 			gpkChartType.Cells[0, 2].Image = ChartTamer.AddinRibbon.categoriesBarEnabled;
-			gpkChartType.Cells[0, 2].DiabledImage = ChartTamer.AddinRibbon.categoriesBarDisabled;
+			gpkChartType.Cells[0, 2].DisabledImage = ChartTamer.AddinRibbon.categoriesBarDisabled;
 			gpkChartType.Cells[0, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[0,2].Name = ((int) ChartPickerDialog.ChartType.ColumnStacked).ToString();
 			
 			gpkChartType.Cells[1, 0].Text = "Seasons";
 			
 			gpkChartType.Cells[1, 1].Image = ChartTamer.AddinRibbon.seasonsColumnEnabled;
-			gpkChartType.Cells[1, 1].DiabledImage = ChartTamer.AddinRibbon.seasonsColumnDisabled;
+			gpkChartType.Cells[1, 1].DisabledImage = ChartTamer.AddinRibbon.seasonsColumnDisabled;
 			gpkChartType.Cells[1, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[1,1].Name = ((int) ChartPickerDialog.ChartType.Bar).ToString();
 			
 			gpkChartType.Cells[1, 2].Image = ChartTamer.AddinRibbon.seasonsBarEnabled;
-			gpkChartType.Cells[1, 2].DiabledImage = ChartTamer.AddinRibbon.seasonsBarDisabled;
+			gpkChartType.Cells[1, 2].DisabledImage = ChartTamer.AddinRibbon.seasonsBarDisabled;
 			gpkChartType.Cells[1, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[1,2].Name = ((int) ChartPickerDialog.ChartType.BarStacked).ToString();
 			
 			gpkChartType.Cells[2, 0].Text = "Series";
 			
 			gpkChartType.Cells[2, 1].Image = ChartTamer.AddinRibbon.seriesColumnEnabled;
-			gpkChartType.Cells[2, 1].DiabledImage = ChartTamer.AddinRibbon.seriesColumnDisabled;
+			gpkChartType.Cells[2, 1].DisabledImage = ChartTamer.AddinRibbon.seriesColumnDisabled;
 			gpkChartType.Cells[2, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[2,1].Name = ((int) ChartPickerDialog.ChartType.Dot).ToString();
 			
 			gpkChartType.Cells[2, 2].Image = ChartTamer.AddinRibbon.seriesBarEnabled;
-			gpkChartType.Cells[2, 2].DiabledImage = ChartTamer.AddinRibbon.seriesBarDisabled;
+			gpkChartType.Cells[2, 2].DisabledImage = ChartTamer.AddinRibbon.seriesBarDisabled;
 			gpkChartType.Cells[2, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[2,2].Name = ((int) ChartPickerDialog.ChartType.Strip).ToString();
 						
 			gpkChartType.Cells[3, 0].Text = "Values";
 			
 			gpkChartType.Cells[3, 1].Image = ChartTamer.AddinRibbon.valuesColumnEnabled;
-			gpkChartType.Cells[3, 1].DiabledImage = ChartTamer.AddinRibbon.valuesColumnDisabled;
+			gpkChartType.Cells[3, 1].DisabledImage = ChartTamer.AddinRibbon.valuesColumnDisabled;
 			gpkChartType.Cells[3, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[3,1].Name = ((int) ChartPickerDialog.ChartType.Line).ToString();
 			
 			gpkChartType.Cells[3, 2].Image = ChartTamer.AddinRibbon.valuesBarEnabled;
-			gpkChartType.Cells[3, 2].DiabledImage = ChartTamer.AddinRibbon.valuesBarDisabled;
+			gpkChartType.Cells[3, 2].DisabledImage = ChartTamer.AddinRibbon.valuesBarDisabled;
 			gpkChartType.Cells[3, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[3,2].Name = ((int) ChartPickerDialog.ChartType.LinePoints).ToString();
 			
 			gpkChartType.Cells[4, 0].Text = "Individual points";
 			
 			gpkChartType.Cells[4, 1].Image = ChartTamer.AddinRibbon.indivColumnEnabled;
-			gpkChartType.Cells[4, 1].DiabledImage = ChartTamer.AddinRibbon.indivColumnDisabled;
+			gpkChartType.Cells[4, 1].DisabledImage = ChartTamer.AddinRibbon.indivColumnDisabled;
 			gpkChartType.Cells[4, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[4,1].Name = ((int) ChartPickerDialog.ChartType.Box).ToString();
 			
 			gpkChartType.Cells[4, 2].Image = ChartTamer.AddinRibbon.indivBarEnabled;
-			gpkChartType.Cells[4, 2].DiabledImage = ChartTamer.AddinRibbon.indivBarDisabled;
+			gpkChartType.Cells[4, 2].DisabledImage = ChartTamer.AddinRibbon.indivBarDisabled;
 			gpkChartType.Cells[4, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[4,2].Name = ((int) ChartPickerDialog.ChartType.Stock).ToString();
 			
 			gpkChartType.Cells[5, 0].Text = "Value buckets";
 			
 			gpkChartType.Cells[5, 1].Image = ChartTamer.AddinRibbon.bucketColumnEnabled;
-			gpkChartType.Cells[5, 1].DiabledImage = ChartTamer.AddinRibbon.bucketColumnDisabled;
+			gpkChartType.Cells[5, 1].DisabledImage = ChartTamer.AddinRibbon.bucketColumnDisabled;
 			gpkChartType.Cells[5, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[5,1].Name = ((int) ChartPickerDialog.ChartType.Scatter).ToString();
 			
 			gpkChartType.Cells[5, 2].Image = ChartTamer.AddinRibbon.bucketBarEnabled;
-			gpkChartType.Cells[5, 2].DiabledImage = ChartTamer.AddinRibbon.bucketBarDisabled;
+			gpkChartType.Cells[5, 2].DisabledImage = ChartTamer.AddinRibbon.bucketBarDisabled;
 			gpkChartType.Cells[5, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[5,2].Name = ((int) ChartPickerDialog.ChartType.Bubble).ToString();
 			
 			gpkChartType.Cells[6, 0].Text = "Profile of series";
 			
 			gpkChartType.Cells[6, 1].Image = ChartTamer.AddinRibbon.profileColumnEnabled;
-			gpkChartType.Cells[6, 1].DiabledImage = ChartTamer.AddinRibbon.profileColumnDisabled;
+			gpkChartType.Cells[6, 1].DisabledImage = ChartTamer.AddinRibbon.profileColumnDisabled;
 			gpkChartType.Cells[6, 1].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[6,1].Name = ((int) ChartPickerDialog.ChartType.ColumnPoints).ToString();
 			
 			gpkChartType.Cells[6, 2].Image = ChartTamer.AddinRibbon.profileBarEnabled;
-			gpkChartType.Cells[6, 2].DiabledImage = ChartTamer.AddinRibbon.profileBarDisabled;
+			gpkChartType.Cells[6, 2].DisabledImage = ChartTamer.AddinRibbon.profileBarDisabled;
 			gpkChartType.Cells[6, 2].SizeMode = PictureBoxSizeMode.CenterImage;
 			gpkChartType.Cells[6,2].Name = ((int) ChartPickerDialog.ChartType.ColumnLines).ToString();
 		
