@@ -107,7 +107,7 @@ namespace CommonControls
 
             // Mouse-down checks a radio button and unchecks every sibling of this type; it toggles
             // a check box.
-            this.MouseDown += new MouseEventHandler(PictureCheckBox_MouseDown_nm);
+            this.MouseDown += new MouseEventHandler(PictureRadioCheckBox_MouseDown);
         }
 
         /// <summary>
@@ -445,9 +445,9 @@ namespace CommonControls
         /// Adds the offset and clamps the result to 0..255. For example 240 + 40 gives 255, and 10
         /// - 62 gives 0.
         /// </summary>
-        protected int AdjustRGB(int v1, int v2)
+        protected int AdjustRGB(int value, int adjust)
         {
-            int i = v1 + v2;
+            int i = value + adjust;
             if (i < 0)
             {
                 i = 0;
@@ -684,7 +684,7 @@ namespace CommonControls
             base.OnCheckedChanged(e);
         }
 
-        void PictureCheckBox_MouseDown_nm(object sender, MouseEventArgs e)
+        void PictureRadioCheckBox_MouseDown(object sender, MouseEventArgs e)
         {
             Checked = IsRadioButton || !Checked;
             // This needs a Parent. A mouse-down on a control with no parent throws here.
@@ -824,9 +824,9 @@ namespace CommonControls
                 return _posY;
             }
         }
-        internal void setPosY(int px)
+        internal void setPosY(int py)
         {
-            _posY = px;
+            _posY = py;
         }
 
         /// <summary>
