@@ -589,7 +589,7 @@ namespace CommonControls
 			base.OnPaint(pe);
 
 			// Draw a rectangle in the current back colour to hide the native checkbox scroll
-			using (Brush _backgroundFillBrush = new SolidBrush(GetCurrentBackgroundColor()))
+			using (Brush backgroundFillBrush = new SolidBrush(GetCurrentBackgroundColor()))
 			{
 				Rectangle rect = this.ClientRectangle;
 				int flatBorderSize = 2;
@@ -601,7 +601,7 @@ namespace CommonControls
 				rect.Y += flatBorderSize;
 				rect.Width -= 2 * flatBorderSize;
 				rect.Height -= 2 * flatBorderSize;
-				pe.Graphics.FillRectangle(_backgroundFillBrush, rect);
+				pe.Graphics.FillRectangle(backgroundFillBrush, rect);
 			}
 
 			if (Checked)
