@@ -55,7 +55,7 @@ namespace ActivationClient
             // Record layout is random prefix, then decimal id, then PadString. For example, id 2
             // gives 8 + 1 + 10 = 19 characters before encryption.
             string val = rand + id.ToString() + PadString;
-            // CustomCrypto returns Base64, so it is decoded to store raw bytes as a binary
+            // Crypto.EncryptString returns Base64, so it is decoded to store raw bytes as a binary
             // registry value.
             byte[] ret = Convert.FromBase64String(_Crypto.EncryptString(val));
             using (RegistryKey rs = Registry.LocalMachine.OpenSubKey(GetAppRegPath(), true)) {
