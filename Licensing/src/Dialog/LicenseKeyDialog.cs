@@ -93,7 +93,7 @@ namespace Dialog
 			}
 		}
 
-		private void button3_Click(object sender, EventArgs e)
+		private void cancelButton_Click(object sender, EventArgs e)
 		{
 			base.DialogResult = DialogResult.Cancel;
 			Close();
@@ -142,7 +142,7 @@ namespace Dialog
 			cancelButton.TabIndex = 13;
 			cancelButton.Text = StringTable.r(-1423116930);
 			cancelButton.UseVisualStyleBackColor = true;
-			cancelButton.Click += button3_Click;
+			cancelButton.Click += cancelButton_Click;
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
 			CancelButton = cancelButton;
