@@ -392,7 +392,7 @@ namespace Dialog
         /// <summary>
         /// Moves to the next sheet.
         /// </summary>
-        private void shevron_Click(object sender, EventArgs e)
+        private void cmdNext_Click(object sender, EventArgs e)
         {
             // Next is visible only on the first page, so this moves from page 0 to page 1.
             tabLicense.SelectedIndex = tabLicense.SelectedIndex + 1;
@@ -442,11 +442,11 @@ namespace Dialog
         /// </summary>
         private void httpReferences_Click(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            String httpAdress = Resources.uriCountOfProcesors;
+            String httpAddress = Resources.uriCountOfProcesors;
             // A failure to start the browser is ignored, and the dialog stays open.
             try
             {
-              System.Diagnostics.Process.Start("IExplore.exe", httpAdress);
+              System.Diagnostics.Process.Start("IExplore.exe", httpAddress);
             }
             catch
             {
@@ -456,10 +456,10 @@ namespace Dialog
 
         private void btnPurchaseOnline_Click(object sender, EventArgs e)
         {
-            String httpAdress = Resources.uriPurchaseOnline;
+            String httpAddress = Resources.uriPurchaseOnline;
             try
             {
-                System.Diagnostics.Process.Start("IExplore.exe", httpAdress);
+                System.Diagnostics.Process.Start("IExplore.exe", httpAddress);
             }
             catch
             {
@@ -845,7 +845,7 @@ namespace Dialog
             this.cmdOkLicensed.TabIndex = 1;
             this.cmdOkLicensed.Text = "Next >";
             this.cmdOkLicensed.UseVisualStyleBackColor = true;
-            this.cmdOkLicensed.Click += new EventHandler(this.shevron_Click);
+            this.cmdOkLicensed.Click += new EventHandler(this.cmdNext_Click);
             // 
             // cmdBack
             // 
