@@ -438,10 +438,10 @@ namespace Licensing
 
         private void ResultHandler(ResultWrapper resultWrapper)
         {
-            string def = "Microcharts";
+            string productName = "Microcharts";
             if (productType == LicenseProductType.ChartTamer)
             {
-                def = "Charttamer";
+                productName = "Charttamer";
             }
             switch (resultWrapper.ActivationResult)
             {
@@ -464,7 +464,7 @@ namespace Licensing
                     break;
                 case ActivationResultType.FAILURE_PRODUCT_VERSION_NOT_READY:
                 case ActivationResultType.SUCCESS_PRODUCT_UPGRADE_READY:
-                    MessageBox.Show(def + " version is out and you are encourage to upgrade using your existing license.", "License Activation", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(productName + " version is out and you are encourage to upgrade using your existing license.", "License Activation", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case ActivationResultType.FAILURE_VERSIONLICENSE_INVALID:
                     break;
@@ -491,12 +491,12 @@ namespace Licensing
         /// <returns></returns>
         public bool AskActivation()
         {
-            string def = "Microcharts";
+            string productName = "Microcharts";
             if (productType == LicenseProductType.ChartTamer)
             {
-                def = "Charttamer";
+                productName = "Charttamer";
             }
-            DialogResult dr = MessageBox.Show(def + " Activation\n\nAre you willing to send license data from the computer for the purpose of license activation at this time?", "Activation Reminder", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dr = MessageBox.Show(productName + " Activation\n\nAre you willing to send license data from the computer for the purpose of license activation at this time?", "Activation Reminder", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             bool result = (dr == DialogResult.Yes);
             return result;
         }
