@@ -79,7 +79,7 @@ namespace ChartTamer {
         
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager e = new System.ComponentModel.ComponentResourceManager(typeof(AddinModule));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddinModule));
             this.chartTamerCommandBar = new AddinExpress.MSO.ADXCommandBar(this.components);
             this.chartSelectorButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.smallImages = new System.Windows.Forms.ImageList(this.components);
@@ -138,7 +138,7 @@ namespace ChartTamer {
             // 
             // smallImages
             // 
-            this.smallImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(e.GetObject("dl.ImageStream")));
+            this.smallImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("dl.ImageStream")));
             this.smallImages.TransparentColor = System.Drawing.Color.Transparent;
             this.smallImages.Images.SetKeyName(0, "");
             this.smallImages.Images.SetKeyName(1, "");
@@ -198,7 +198,7 @@ namespace ChartTamer {
             // 
             // largeImages
             // 
-            this.largeImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(e.GetObject("dj.ImageStream")));
+            this.largeImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("dj.ImageStream")));
             this.largeImages.TransparentColor = System.Drawing.Color.Transparent;
             this.largeImages.Images.SetKeyName(0, "");
             this.largeImages.Images.SetKeyName(1, "");
@@ -565,14 +565,14 @@ namespace ChartTamer {
                     return false;
                 }
 
-                Excel.XlBordersIndex bIndex1 = Excel.XlBordersIndex.xlEdgeBottom;
+                Excel.XlBordersIndex referenceEdge = Excel.XlBordersIndex.xlEdgeBottom;
                 if (!isHorizontal) {
-                    bIndex1 = Excel.XlBordersIndex.xlEdgeRight;
+                    referenceEdge = Excel.XlBordersIndex.xlEdgeRight;
                 }
 
-                Excel.XlLineStyle lineStyle = (Excel.XlLineStyle)cell.Borders[bIndex1].LineStyle;
-                Excel.XlBorderWeight weight = (Excel.XlBorderWeight)cell.Borders[bIndex1].Weight;
-                int colorIndex = (int)cell.Borders[bIndex1].ColorIndex;
+                Excel.XlLineStyle lineStyle = (Excel.XlLineStyle)cell.Borders[referenceEdge].LineStyle;
+                Excel.XlBorderWeight weight = (Excel.XlBorderWeight)cell.Borders[referenceEdge].Weight;
+                int colorIndex = (int)cell.Borders[referenceEdge].ColorIndex;
 
                 if (isHorizontal) {
                     foreach (Excel.Range r in selectionRange) {
@@ -1118,9 +1118,9 @@ namespace ChartTamer {
         /// controls are ignored, and false is still returned.
         /// </summary>
         private bool IsAddInEnabled() {
-            InstallXLA.InstallAddIn xl = new InstallXLA.InstallAddIn();
-            bool isCTOpen = xl.CheckOpenAddInKey(ExcelApp.Version.ToString());
-            if (!xl.GetEnabledState() || !isCTOpen) {
+            InstallXLA.InstallAddIn installAddIn = new InstallXLA.InstallAddIn();
+            bool isCTOpen = installAddIn.CheckOpenAddInKey(ExcelApp.Version.ToString());
+            if (!installAddIn.GetEnabledState() || !isCTOpen) {
                 try {
                     chartTamerCommandBar.Enabled = false;
                     chartTamerGroup.Visible = false;
