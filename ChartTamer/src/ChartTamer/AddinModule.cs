@@ -370,7 +370,7 @@ namespace ChartTamer {
             this.Description = "Chart Tamer";
             this.RegisterForAllUsers = true;
             this.SupportedApps = ((AddinExpress.MSO.ADXOfficeHostApp)(1));
-            this.AddinFinalize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ColorPickerTypeChanged);
+            this.AddinFinalize += new AddinExpress.MSO.ADXEvents_EventHandler(this.SaveColorPickerVisibility);
             this.AddinInitialize += new AddinExpress.MSO.ADXEvents_EventHandler(this.ShowColorPickerIfVisible);
 
         }
@@ -902,7 +902,7 @@ namespace ChartTamer {
         /// Persists whether the picker is showing so it can be restored later. A picker that was
         /// never created is saved as hidden.
         /// </summary>
-        private void ColorPickerTypeChanged(object sender, EventArgs e) {
+        private void SaveColorPickerVisibility(object sender, EventArgs e) {
             using (new PromotionalCode()) {
                 if (colorPickerDialog == null) {
                     ChartTamer.Properties.Settings.Default.ColorPickerVisible = false;
