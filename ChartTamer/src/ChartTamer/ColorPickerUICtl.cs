@@ -1573,16 +1573,16 @@ namespace ChartTamer
             colorPickerList.AddColorPicker(categoryTitleColorPicker);
             // Applies the default button texts set before this load.
             SetupCategoryTitle();
-            ColorPicker pickerBanana = CreateColorChooserColorPicker();
-            colorPickerList.AddColorPicker(pickerBanana);
+            ColorPicker colorChooserColorPicker = CreateColorChooserColorPicker();
+            colorPickerList.AddColorPicker(colorChooserColorPicker);
             ColorPicker moreColorPicker = CreateMoreColorPicker();
             colorPickerList.AddColorPicker(moreColorPicker);
-            ColorPicker moreColorCustomizationSetting = CreateTrendDefaultColorPicker();
-            colorPickerList.AddColorPicker(moreColorCustomizationSetting);
+            ColorPicker trendDefaultColorPicker = CreateTrendDefaultColorPicker();
+            colorPickerList.AddColorPicker(trendDefaultColorPicker);
             ColorPicker standardColorPicker = CreateStandardColorPicker();
             colorPickerList.AddColorPicker(standardColorPicker);
-            ColorPicker pickerFrog = CreateTwoRowDefaultColorPicker();
-            colorPickerList.AddColorPicker(pickerFrog);
+            ColorPicker twoRowDefaultColorPicker = CreateTwoRowDefaultColorPicker();
+            colorPickerList.AddColorPicker(twoRowDefaultColorPicker);
             colorPickerList.BackColor = System.Drawing.Color.FloralWhite;
             colorPickerList.BackColor = System.Drawing.Color.White;
             colorPickerList.HorizontalSeparatorColor = Color.Empty;
@@ -1603,7 +1603,7 @@ namespace ChartTamer
            if (showLine)
             {
                 this.colorPickerList.Left = GetPPI(10);
-                SetOrderedLine(moreColorCustomizationSetting);
+                SetOrderedLine(trendDefaultColorPicker);
             }
             this.ResumeLayout();
 
@@ -1613,8 +1613,8 @@ namespace ChartTamer
             }
             if (showText)
             {
-                SetTextBackgroundLine(moreColorCustomizationSetting);
-                SetMediumFillsLine(moreColorCustomizationSetting);
+                SetTextBackgroundLine(trendDefaultColorPicker);
+                SetMediumFillsLine(trendDefaultColorPicker);
                 SetDarkFillsLine(moreColorPicker);
             }
             else
