@@ -79,7 +79,7 @@ namespace ChartTamer
         /// Replaced in the constructor by a DPI-scaled value, so the 19 here is never used for
         /// layout.
         /// </summary>
-        int labellabelYAdjust = 19;
+        int labelYAdjust = 19;
         bool showText = true;
         bool showBorder = true;
         /// <summary>
@@ -143,8 +143,8 @@ namespace ChartTamer
         {
             InitializeComponent();
             initialItem = ColorPickerUICtl.ColorPickerListItemTypes.None;
-            // Scaled once here. CalculateSelfHite adds it to the scaled list height.
-            labellabelYAdjust = (this.GetPPI(7));
+            // Scaled once here. CalculateSelfHeight adds it to the scaled list height.
+            labelYAdjust = (this.GetPPI(7));
             showBorder = showLine = showText = true;
             // Keeps the swatches in step with palette edits made anywhere else that share
             // ColorPalette.Instance.
@@ -771,7 +771,7 @@ namespace ChartTamer
         {
             menuForm = new ContextMenuForm();
             menuForm.SetContainingControl(this);
-            menuForm.Height = (this.CalculateSelfHite()) + 5;
+            menuForm.Height = (this.CalculateSelfHeight()) + 5;
             menuForm.Show(this, startLocation, toolStrip1.Width + this.GetPPI(3));
         }
 
@@ -784,7 +784,7 @@ namespace ChartTamer
             parentControl = parent;
             menuForm = new ContextMenuForm();
             menuForm.SetContainingControl(this);
-            menuForm.Height = (this.CalculateSelfHite()) + 1;
+            menuForm.Height = (this.CalculateSelfHeight()) + 1;
             colorPickerList.AdjustColorPickerPositions();
             colorPickerList.Refresh();
             menuForm.Show(parent, startLocation, toolStrip1.Width + this.GetPPI(3));
@@ -920,11 +920,11 @@ namespace ChartTamer
         /// showText and the adjust at 7, the list is 214 + 7 - 2 = 219, and the total is 219 + 45 +
         /// topMenusPadding.
         /// </summary>
-        int CalculateSelfHite()
+        int CalculateSelfHeight()
         {
             if(showText)
             {
-                this.colorPickerList.Height = (GetPPI(214 - 2) + labellabelYAdjust);
+                this.colorPickerList.Height = (GetPPI(214 - 2) + labelYAdjust);
             }
             else
             {
@@ -1105,7 +1105,7 @@ namespace ChartTamer
             }
             if (showText)
             {
-                cp.ColorControlsPadding = new Padding(cp.ColorControlsPadding.Left, cp.ColorControlsPadding.Top - 2 + paddingTopExtra, cp.ColorControlsPadding.Right, cp.ColorControlsPadding.Bottom + labellabelYAdjust + paddingTopExtraRaw);
+                cp.ColorControlsPadding = new Padding(cp.ColorControlsPadding.Left, cp.ColorControlsPadding.Top - 2 + paddingTopExtra, cp.ColorControlsPadding.Right, cp.ColorControlsPadding.Bottom + labelYAdjust + paddingTopExtraRaw);
             }
             cp.Rows = 1;
             cp.Label2.Text = "Bubble Series";
@@ -1588,11 +1588,11 @@ namespace ChartTamer
             colorPickerList.HorizontalSeparatorColor = Color.Empty;
             if (this.GetResolution() >= 120)
             {
-                this.Height = this.CalculateSelfHite() + this.GetPPI(18);
+                this.Height = this.CalculateSelfHeight() + this.GetPPI(18);
             }
             else
             {
-                this.Height = this.CalculateSelfHite();
+                this.Height = this.CalculateSelfHeight();
             }
             // Matches the control's background to the list's final white, so no seam shows around
             // the pickers.
