@@ -30,7 +30,7 @@ namespace ChartTamer
         /// buttons is swallowed, which lets code change check states without telling listeners.
         /// Every path that clears it sets it back to true.
         /// </summary>
-        bool setColor = false;
+        bool raiseTypeChanged = false;
         EventHandler<EventArgs>? HelpButtonClickedDelegate;
         ContextMenuForm? menuForm;
         Control parentControl;
@@ -342,9 +342,9 @@ namespace ChartTamer
                         return;
                     }
                     UncheckAll();
-                    this.setColor = true;
+                    this.raiseTypeChanged = true;
                     but.Checked = true;
-                    setColor = true;
+                    raiseTypeChanged = true;
                     return;
                 }
             }
@@ -397,16 +397,16 @@ namespace ChartTamer
                     {
                         if ((ColorPickerUICtl.ColorPickerListItemTypes)but.Tag == item)
                         {
-                            this.setColor = false;
+                            this.raiseTypeChanged = false;
                             but.Checked = false;
-                            this.setColor = true;
+                            this.raiseTypeChanged = true;
                             this.toolStrip1.Items.Add(but);
                             but.Visible = true;
                         }
                     }
                 }
             }
-            this.setColor = true;
+            this.raiseTypeChanged = true;
             CheckFirstVisibleItem();
         }
 
@@ -426,9 +426,9 @@ namespace ChartTamer
                     {
                         if ((ColorPickerUICtl.ColorPickerListItemTypes)but.Tag == item)
                         {
-                            this.setColor = false;
+                            this.raiseTypeChanged = false;
                             but.Checked = false;
-                            this.setColor = true;
+                            this.raiseTypeChanged = true;
                             this.toolStrip1.Items.Add(but);
                             but.Visible = true;
                         }
@@ -598,7 +598,7 @@ namespace ChartTamer
         /// </summary>
         private void UncheckAll()
         {
-            this.setColor = false;
+            this.raiseTypeChanged = false;
             foreach (ToolStripButton but in this.menuSettingButtons)
             {
                 but.Checked = false;
@@ -607,7 +607,7 @@ namespace ChartTamer
             {
                 but.Checked = false;
             }
-            this.setColor = true;
+            this.raiseTypeChanged = true;
         }
 
         /// <summary>
@@ -657,9 +657,9 @@ namespace ChartTamer
                 return;
             }
             UncheckAll();
-            this.setColor = eventsEnabled;
+            this.raiseTypeChanged = eventsEnabled;
             but.Checked = true;
-            setColor = true;
+            raiseTypeChanged = true;
         }
 
         /// <summary>
@@ -700,11 +700,11 @@ namespace ChartTamer
 
         /// <summary>
         /// Runs for every CheckedChanged, including unchecks. That is why check-clearing code turns
-        /// setColor off first, so one selection change raises a single event.
+        /// raiseTypeChanged off first, so one selection change raises a single event.
         /// </summary>
         void PickerTypeCombo_SelectedIndexChanged(object? sender, EventArgs e)
         {
-            if (!setColor)
+            if (!raiseTypeChanged)
             {
                 return;
             }
