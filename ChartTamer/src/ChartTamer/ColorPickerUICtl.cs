@@ -562,7 +562,7 @@ namespace ChartTamer
         /// Makes the matching button visible and unchecked, but only when its type is among the
         /// available items. The text parameter does not affect the button.
         /// </summary>
-        private void CheckItem(ColorPickerUICtl.ColorPickerListItemTypes listType, string buttonText2)
+        private void ShowItem(ColorPickerUICtl.ColorPickerListItemTypes listType, string buttonText2)
         {
             if ((ListItemsAvailable & listType) > ColorPickerUICtl.ColorPickerListItemTypes.None)
             {
@@ -584,7 +584,7 @@ namespace ChartTamer
         /// <summary>
         /// Hides every toolbar button. It changes visibility only, not check state.
         /// </summary>
-        private void UncheckAllMenus()
+        private void HideAllMenus()
         {
             foreach (ToolStripButton but in this.toolStrip1.Items)
             {
@@ -672,7 +672,7 @@ namespace ChartTamer
             {
                 if (but.Tag is ColorPickerUICtl.ColorPickerListItemTypes)
                 {
-                    but.CheckedChanged += PickerTypeCombo_SelectedIndexChanged;
+                    but.CheckedChanged += PickerTypeButton_CheckedChanged;
                 }
             }
         }
@@ -702,7 +702,7 @@ namespace ChartTamer
         /// Runs for every CheckedChanged, including unchecks. That is why check-clearing code turns
         /// raiseTypeChanged off first, so one selection change raises a single event.
         /// </summary>
-        void PickerTypeCombo_SelectedIndexChanged(object? sender, EventArgs e)
+        void PickerTypeButton_CheckedChanged(object? sender, EventArgs e)
         {
             if (!raiseTypeChanged)
             {
@@ -714,23 +714,23 @@ namespace ChartTamer
 
         /// <summary>
         /// Hides every button, then shows only the available ones, and then checks the first
-        /// visible. The order of the CheckItem calls does not decide which button is checked,
+        /// visible. The order of the ShowItem calls does not decide which button is checked,
         /// because only toolbar order does.
         /// </summary>
         public void SetUpPickerTypeCombo()
         {
-            UncheckAllMenus();
+            HideAllMenus();
             UncheckAll();
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.BubbleBorder, "Point Border");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.BubbleFill, "Point Fill");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.PointBorder, "Point Border");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.PointFill, "Point Fill");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.LineAndTickmarks, "Line & Tickmarks");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.Center, "Center");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.Line, "Line");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.Fill, "Fill");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.Border, "Border");
-            CheckItem(ColorPickerUICtl.ColorPickerListItemTypes.Font, "Font");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.BubbleBorder, "Point Border");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.BubbleFill, "Point Fill");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.PointBorder, "Point Border");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.PointFill, "Point Fill");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.LineAndTickmarks, "Line & Tickmarks");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.Center, "Center");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.Line, "Line");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.Fill, "Fill");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.Border, "Border");
+            ShowItem(ColorPickerUICtl.ColorPickerListItemTypes.Font, "Font");
             CheckFirstVisibleItem();
         }
         void SetColorPickersAsMenu()
