@@ -889,8 +889,7 @@ namespace ChartTamer
         /// </summary>
         int GetPPI(int num)
         {
-            int ret = (int)Math.Round(((double)num) * ((double)GetResolution()) / 96.0);
-            return ret;
+            return (int)Math.Round(((double)num) * GetResolution() / 96.0);
         }
 
         /// <summary>
