@@ -44,9 +44,9 @@ namespace ChartTamer
             if (c is CheckBox || c is RadioButton || c is GraphicalPicker)
                 c.ForeColor = ColorDefaults.Control;
             if (c is ExtendedRadioButton)
-                ((ExtendedRadioButton)c).ForeColor = ColorDefaults.Control;
+                c.ForeColor = ColorDefaults.Control;
             if (c is ExtendedCheckBox)
-                ((ExtendedCheckBox)c).ForeColor = ColorDefaults.Control;
+                c.ForeColor = ColorDefaults.Control;
         }
     }
 }
