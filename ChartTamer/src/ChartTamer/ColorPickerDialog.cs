@@ -68,8 +68,8 @@ namespace ChartTamer
             string assemblyPath = Assembly.GetExecutingAssembly().CodeBase;
             // Strips the file URI prefix from CodeBase to get a filesystem path; the help file is
             // expected beside the assembly.
-            FileInfo assembleyFile = new FileInfo(assemblyPath.Replace(@"file:///", String.Empty));
-            string assemblyDirectory = assembleyFile.Directory.FullName;
+            FileInfo assemblyFile = new FileInfo(assemblyPath.Replace(@"file:///", String.Empty));
+            string assemblyDirectory = assemblyFile.Directory.FullName;
             Help.ShowHelp(this, assemblyDirectory + @"\ChartTamerHelp.chm", @"ColorPatternsDialog.htm");
         }
 
