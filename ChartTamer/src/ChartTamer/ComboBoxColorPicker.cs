@@ -171,7 +171,6 @@ namespace ChartTamer
                 // A non-empty value replaces the colour name in the box. Null or empty falls back
                 // to the name or to "None" (see OnDrawItem).
                 displayText = value;
-                string.IsNullOrEmpty(value);
 
                 // Refresh display
                 Invalidate();
