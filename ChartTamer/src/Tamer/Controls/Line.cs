@@ -49,7 +49,7 @@ namespace Tamer.Controls
             }
         }
 
-        private void Control1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void Line_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             Pen pen = new Pen(lineColor);
             pen.DashStyle = dashStyle;
@@ -57,7 +57,7 @@ namespace Tamer.Controls
             pen.Dispose();
         }
 
-        private void Control1_Load(object sender, EventArgs e)
+        private void Line_Load(object sender, EventArgs e)
         {
 
         }
@@ -84,8 +84,8 @@ namespace Tamer.Controls
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "Line";
-            this.Load += new System.EventHandler(this.Control1_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Control1_Paint);
+            this.Load += new System.EventHandler(this.Line_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Line_Paint);
             this.ResumeLayout(false);
 
         }
