@@ -668,30 +668,30 @@ namespace ChartTamer
 		}
 		
 		// On any user-chosen action, populate the dialog box of chart options with the available options	
-		private void attachRadioCheckEventHandlers()
+		private void populateChartOptions()
 		{
 			// The single picked chart is cleared before enabling is reapplied, so a chart that has
 			// just become disabled does not stay selected.
 			uncheckAllButCurrent();
 			
-			grayAndAttachEvent(ChartType.Bar);
-			grayAndAttachEvent(ChartType.BarStacked);
-			grayAndAttachEvent(ChartType.Box);
-			grayAndAttachEvent(ChartType.Bubble);
-			grayAndAttachEvent(ChartType.Column);
-			grayAndAttachEvent(ChartType.ColumnLines);
-			grayAndAttachEvent(ChartType.ColumnPoints);
-			grayAndAttachEvent(ChartType.ColumnStacked);
-			grayAndAttachEvent(ChartType.Dot);
-			grayAndAttachEvent(ChartType.Strip);
-			grayAndAttachEvent(ChartType.Scatter);
-			grayAndAttachEvent(ChartType.Stock);
-			grayAndAttachEvent(ChartType.Line);
+			enableOrGrayChart(ChartType.Bar);
+			enableOrGrayChart(ChartType.BarStacked);
+			enableOrGrayChart(ChartType.Box);
+			enableOrGrayChart(ChartType.Bubble);
+			enableOrGrayChart(ChartType.Column);
+			enableOrGrayChart(ChartType.ColumnLines);
+			enableOrGrayChart(ChartType.ColumnPoints);
+			enableOrGrayChart(ChartType.ColumnStacked);
+			enableOrGrayChart(ChartType.Dot);
+			enableOrGrayChart(ChartType.Strip);
+			enableOrGrayChart(ChartType.Scatter);
+			enableOrGrayChart(ChartType.Stock);
+			enableOrGrayChart(ChartType.Line);
 			// DotEmpty is not listed, so its cell, if any, is never enabled or disabled here.
-			grayAndAttachEvent(ChartType.LinePoints);
+			enableOrGrayChart(ChartType.LinePoints);
 		}
 		
-		private void grayAndAttachEvent(ChartType chartType) 
+		private void enableOrGrayChart(ChartType chartType) 
 		{
 			PictureRadioCheckBox chkRadChartOption = gpkChartType.Cells[((int)chartType).ToString()];
 			
@@ -729,7 +729,7 @@ namespace ChartTamer
 		private void setAllChartsValid()
 		{
 			mintPlottingOptions = ChartType.All;
-			attachRadioCheckEventHandlers();
+			populateChartOptions();
 		}
 		
 		private void setChartValidForRelation()
@@ -814,7 +814,7 @@ namespace ChartTamer
 			{
 			    mintPlottingOptions = (ChartType.Stock | ChartType.Box | ChartType.Strip);
 			}
-			attachRadioCheckEventHandlers();
+			populateChartOptions();
 		}
 		
 		private void setRelationDefinitions()
