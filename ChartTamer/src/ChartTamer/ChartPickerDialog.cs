@@ -672,7 +672,7 @@ namespace ChartTamer
 		{
 			// The single picked chart is cleared before enabling is reapplied, so a chart that has
 			// just become disabled does not stay selected.
-			uncheckAllButCurrent();
+			uncheckCurrent();
 			
 			enableOrGrayChart(ChartType.Bar);
 			enableOrGrayChart(ChartType.BarStacked);
@@ -993,7 +993,7 @@ namespace ChartTamer
 		}
 		
 		// uncheks the current setting
-		private void uncheckAllButCurrent() 
+		private void uncheckCurrent() 
 		{
 			// MultiCheck is false, so at most one cell is checked, and clearing the first one
 			// clears the selection.
