@@ -1125,7 +1125,7 @@ namespace ChartTamer
 		{
 			// Scales from the 96-dpi baseline. At 120 dpi, 50 becomes 62.5 and Math.Round gives 62
 			// (ties go to even), 53 becomes 66, and 30 becomes 37.5, which rounds to 38.
-			return (int)Math.Round((double)value * (double)getDpi() / 96d);
+			return (int)Math.Round((double)value * getDpi() / 96d);
 		}
 		
 		private void setupChartPicker()
