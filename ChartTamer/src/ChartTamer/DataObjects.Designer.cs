@@ -198,7 +198,7 @@ namespace ChartTamer
             this.Label10.Size = new System.Drawing.Size(36, 11);
             this.Label10.TabIndex = 32;
             this.Label10.Text = "Series";
-            this.Label10.Click += new System.EventHandler(this.HandleLabel18Click);
+            this.Label10.Click += new System.EventHandler(this.Label10_Click);
             // 
             // Label11
             // 
@@ -404,7 +404,7 @@ namespace ChartTamer
             this.Label12.Size = new System.Drawing.Size(30, 11);
             this.Label12.TabIndex = 45;
             this.Label12.Text = "Lines";
-            this.Label12.Click += new System.EventHandler(this.HandleLabel16Click);
+            this.Label12.Click += new System.EventHandler(this.Label12_Click);
             // 
             // Panel3
             // 
@@ -463,7 +463,7 @@ namespace ChartTamer
             this.Label20.Size = new System.Drawing.Size(42, 11);
             this.Label20.TabIndex = 47;
             this.Label20.Text = "(7-9)Stock";
-            this.Label20.Click += new System.EventHandler(this.HandleLabel22Click);
+            this.Label20.Click += new System.EventHandler(this.Label20_Click);
             // 
             // Label23
             // 

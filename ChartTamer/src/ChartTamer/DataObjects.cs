@@ -392,17 +392,17 @@ namespace ChartTamer
 
         #endregion
 
-        private void HandleLabel18Click(object sender, EventArgs e)
+        private void Label10_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void HandleLabel16Click(object sender, EventArgs e)
+        private void Label12_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void HandleLabel22Click(object sender, EventArgs e)
+        private void Label20_Click(object sender, EventArgs e)
         {
 
         }
