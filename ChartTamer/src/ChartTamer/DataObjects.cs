@@ -200,13 +200,13 @@ namespace ChartTamer
             // update the box plot and stock plot previews
             SetControlColors();
 
-            DataObjectColorPickerEventArgs NewE = new DataObjectColorPickerEventArgs();
-            NewE.Color = e.Color;
-            NewE.ColorIndex = e.ColorIndex;
-            NewE.PickerType = pt;
+            DataObjectColorPickerEventArgs clickArgs = new DataObjectColorPickerEventArgs();
+            clickArgs.Color = e.Color;
+            clickArgs.ColorIndex = e.ColorIndex;
+            clickArgs.PickerType = pt;
             if (ColorClick != null)
             {
-                ColorClick(sender, NewE); // reflect click
+                ColorClick(sender, clickArgs); // reflect click
             }
         }
 
