@@ -139,7 +139,7 @@ namespace Tests
             FormatBordersDialog dialog = Fill(module, row);
             FormatBorderPreview preview = Field<FormatBorderPreview>(dialog, "preBorders");
             Part clicked = Part.Top;
-            preview.BorderPartClicked += (sender, e) => clicked = e.BorderParet;
+            preview.BorderPartClicked += (sender, e) => clicked = e.BorderPart;
             module.SetBorderStyles(Part.Horizontal, FormatBordersDialog.SetType.Set, FormatBordersDialog.XlLineStyle.xlContinuous, FormatBordersDialog.XlBorderWeight.xlThin, 1);
             Assert.False(module.FormatInnerBordersHorizontal());
             // A click on the hidden middle line hits the left edge.

@@ -12,7 +12,7 @@ namespace ChartTamer
 
         public class BorderFormatEventArgs : EventArgs
         {
-            public FormatBordersDialog.BorderPart BorderParet;
+            public FormatBordersDialog.BorderPart BorderPart;
         }
         public event EventHandler<BorderFormatEventArgs> BorderPartClicked;
 		private int BoxSize = 5;
@@ -338,7 +338,7 @@ namespace ChartTamer
             if (BorderPartClicked != null)
             {
                 BorderFormatEventArgs bfea = new BorderFormatEventArgs();
-                bfea.BorderParet = bp;
+                bfea.BorderPart = bp;
                 BorderPartClicked(this, bfea);
             }
         }

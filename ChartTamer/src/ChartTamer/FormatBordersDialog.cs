@@ -546,7 +546,7 @@ namespace ChartTamer
         private void PreBorders_BorderPartClicked(object sender, FormatBorderPreview.BorderFormatEventArgs e)
         {
             // check/uncheck the correct border
-            BorderStyle bs = _borderStyles[(int)e.BorderParet];
+            BorderStyle bs = _borderStyles[(int)e.BorderPart];
             // Toggles the part. Undefined and NotSet both become Set, and Set becomes NotSet.
             SetType isSet = SetType.Undefined;
             if (bs.IsSet == SetType.Undefined)
@@ -561,7 +561,7 @@ namespace ChartTamer
             {
                 colorIndex = AutomaticColorIndex;
             }
-            SetBorderStyle(e.BorderParet, isSet, _CurBorderLine.LineStyle, _CurBorderLine.Weight, colorIndex);
+            SetBorderStyle(e.BorderPart, isSet, _CurBorderLine.LineStyle, _CurBorderLine.Weight, colorIndex);
             preBorders.Refresh();
         }
         /// <summary>
