@@ -71,7 +71,7 @@ namespace ChartTamer
 			this.BoxPanel.Name = "BoxPanel";
 			this.BoxPanel.Size = new System.Drawing.Size(150, 90);
 			this.BoxPanel.TabIndex = 0;
-			this.BoxPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.BoxClicked);
+			this.BoxPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.BoxPanel_Paint);
 			this.BoxPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mouseClickedInPanel);
 			// 
 			// BorderPreview
@@ -128,11 +128,11 @@ namespace ChartTamer
         }
 
         /// <summary>
-        /// Paint handler for the panel despite its name. It draws grey corner crop marks, then the
+        /// Paint handler for the panel. It draws grey corner crop marks, then the
         /// four outer borders, then the inner lines only when shown, so the inner lines paint over
         /// the outer ones where they meet.
         /// </summary>
-        private void BoxClicked(object sender, PaintEventArgs e)
+        private void BoxPanel_Paint(object sender, PaintEventArgs e)
         {
             Pen pen = Pens.DarkGray;
             // The last drawable pixel is Width - 1; with the default 150x90 panel, Right = 149 and
