@@ -188,7 +188,7 @@ namespace ChartTamer
             int Bottom = BoxPanel.Height - 1;
             // Outer borders sit at margin + size = 8 pixels in from each panel edge, just inside
             // the grey corner marks.
-            int BoarderOffset = BoxMargin + BoxSize;
+            int BorderOffset = BoxMargin + BoxSize;
             int startX = 0;
             int startY = 0;
             int endX = 0;
@@ -208,47 +208,47 @@ namespace ChartTamer
             switch (bp)
             {
                 case FormatBordersDialog.BorderPart.Top:
-                    startX = BoarderOffset;
-                    startY = BoarderOffset;
-                    endX = Right - BoarderOffset;
-                    endY = BoarderOffset;
+                    startX = BorderOffset;
+                    startY = BorderOffset;
+                    endX = Right - BorderOffset;
+                    endY = BorderOffset;
                     // Adjust sign points the second line of a double border into the box: +2 down
                     // for the top edge, -2 up for the bottom, likewise +2/-2 for left/right.
                     bottomAdjust = 2;
                     break;
                 case FormatBordersDialog.BorderPart.Horizontal:
-                    startX = BoarderOffset;
+                    startX = BorderOffset;
                     startY = Bottom / 2;
-                    endX = Right - BoarderOffset;
+                    endX = Right - BorderOffset;
                     endY = Bottom / 2;
                     bottomAdjust = 2;
                     break;
                 case FormatBordersDialog.BorderPart.Bottom:
-                    startX = BoarderOffset;
-                    startY = Bottom - BoarderOffset;
-                    endX = Right - BoarderOffset;
-                    endY = Bottom - BoarderOffset;
+                    startX = BorderOffset;
+                    startY = Bottom - BorderOffset;
+                    endX = Right - BorderOffset;
+                    endY = Bottom - BorderOffset;
                     bottomAdjust = -2;
                     break;
                 case FormatBordersDialog.BorderPart.Left:
-                    startX = BoarderOffset;
-                    startY = BoarderOffset;
-                    endX = BoarderOffset;
-                    endY = Bottom - BoarderOffset;
+                    startX = BorderOffset;
+                    startY = BorderOffset;
+                    endX = BorderOffset;
+                    endY = Bottom - BorderOffset;
                     rightAdjust = 2;
                     break;
                 case FormatBordersDialog.BorderPart.Vertical:
                     startX = Right / 2;
-                    startY = BoarderOffset;
+                    startY = BorderOffset;
                     endX = Right / 2;
-                    endY = Bottom - BoarderOffset;
+                    endY = Bottom - BorderOffset;
                     rightAdjust = 2;
                     break;
                 case FormatBordersDialog.BorderPart.Right:
-                    startX = Right - BoarderOffset;
-                    startY = BoarderOffset;
-                    endX = Right - BoarderOffset;
-                    endY = Bottom - BoarderOffset;
+                    startX = Right - BorderOffset;
+                    startY = BorderOffset;
+                    endX = Right - BorderOffset;
+                    endY = Bottom - BorderOffset;
                     rightAdjust = -2;
                     break;
             }
