@@ -224,7 +224,7 @@ namespace ChartTamer
         /// Shared by all six side check boxes. Tag holds the BorderPart, so the box's checked state
         /// picks between Set and NotSet for that side only.
         /// </summary>
-        private void PcbTopBottom_Click(object sender, EventArgs e)
+        private void PcbBorderPart_Click(object sender, EventArgs e)
         {
             PictureCheckBox pcb = sender as PictureCheckBox;
             SetType isSet = (pcb.Checked) ? SetType.Set : SetType.NotSet;
@@ -739,7 +739,7 @@ namespace ChartTamer
             this.pcbLeft.TabIndex = 6;
             this.pcbLeft.UseVisualStyleBackColor = false;
             this.pcbLeft.Visible = false;
-            this.pcbLeft.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbLeft.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // pcbVertical
             // 
@@ -761,7 +761,7 @@ namespace ChartTamer
             this.pcbVertical.TabIndex = 7;
             this.pcbVertical.UseVisualStyleBackColor = false;
             this.pcbVertical.Visible = false;
-            this.pcbVertical.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbVertical.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // pcbRight
             // 
@@ -783,7 +783,7 @@ namespace ChartTamer
             this.pcbRight.TabIndex = 8;
             this.pcbRight.UseVisualStyleBackColor = false;
             this.pcbRight.Visible = false;
-            this.pcbRight.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbRight.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // pcbBottom
             // 
@@ -805,7 +805,7 @@ namespace ChartTamer
             this.pcbBottom.TabIndex = 5;
             this.pcbBottom.UseVisualStyleBackColor = false;
             this.pcbBottom.Visible = false;
-            this.pcbBottom.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbBottom.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // pcbHorizontal
             // 
@@ -827,7 +827,7 @@ namespace ChartTamer
             this.pcbHorizontal.TabIndex = 4;
             this.pcbHorizontal.UseVisualStyleBackColor = false;
             this.pcbHorizontal.Visible = false;
-            this.pcbHorizontal.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbHorizontal.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // pcbTop
             // 
@@ -850,7 +850,7 @@ namespace ChartTamer
             this.pcbTop.ThreeState = true;
             this.pcbTop.UseVisualStyleBackColor = false;
             this.pcbTop.Visible = false;
-            this.pcbTop.Click += new System.EventHandler(this.PcbTopBottom_Click);
+            this.pcbTop.Click += new System.EventHandler(this.PcbBorderPart_Click);
             // 
             // btnCancel
             // 
