@@ -343,17 +343,17 @@ namespace ChartTamer
         private void DrawBorderItem(DrawItemEventArgs e)
         {
             int leftMargin = 3;
-            Pen ignore = ((BorderStyle)lbWeights.Items[e.Index]).Pen;
+            Pen pen = ((BorderStyle)lbWeights.Items[e.Index]).Pen;
             // A double line is drawn as two lines, one pixel above and one pixel below the row's
             // centre.
             if (((BorderStyle)lbWeights.Items[e.Index]).LineStyle != XlLineStyle.xlDouble)
             {
-                e.Graphics.DrawLine(ignore, leftMargin * 2, e.Bounds.Height / 2, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2);
+                e.Graphics.DrawLine(pen, leftMargin * 2, e.Bounds.Height / 2, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2);
             }
             else
             {
-                e.Graphics.DrawLine(ignore, leftMargin * 2, e.Bounds.Height / 2 - 1, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2 - 1);
-                e.Graphics.DrawLine(ignore, leftMargin * 2, e.Bounds.Height / 2 + 1, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2 + 1);
+                e.Graphics.DrawLine(pen, leftMargin * 2, e.Bounds.Height / 2 - 1, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2 - 1);
+                e.Graphics.DrawLine(pen, leftMargin * 2, e.Bounds.Height / 2 + 1, e.Bounds.Width - (2 * leftMargin), e.Bounds.Height / 2 + 1);
             }
         }
 
