@@ -126,13 +126,13 @@ namespace ChartTamer
             int i = 0;
             for (; i < _penStyles.Length; i++)
             {
-                if (((BorderStyle)_penStyles[i]).LineStyle == lineStyle
-                    && ((BorderStyle)_penStyles[i]).Weight == weight
+                if (_penStyles[i].LineStyle == lineStyle
+                    && _penStyles[i].Weight == weight
                     )
                 {
                     // The part's previous pen is released once the preview holds the new one.
                     Pen oldPen = _borderStyles[(int)part].Pen;
-                    _borderStyles[(int)part].Pen = (System.Drawing.Pen)((BorderStyle)_penStyles[i]).Pen.Clone();
+                    _borderStyles[(int)part].Pen = (System.Drawing.Pen)_penStyles[i].Pen.Clone();
                     _borderStyles[(int)part].LineStyle = lineStyle;
                     _borderStyles[(int)part].Weight = weight;
 
@@ -478,7 +478,7 @@ namespace ChartTamer
 
                 // _penStyles holds structs, so each element is written in place through the index
                 // rather than through a copy.
-                _penStyles[i].Pen = (Pen)p;
+                _penStyles[i].Pen = p;
                 _penStyles[i].Weight = weight;
                 _penStyles[i].LineStyle = lineStyle;
             }
