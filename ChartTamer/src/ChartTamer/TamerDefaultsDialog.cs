@@ -24,8 +24,8 @@ namespace ChartTamer
         private Button defaultColorsButton;
         private ToolTip toolTip1;
 
-        int MIN_ROW_HEIGHT = 15;
-        int MAX_COLUMN = 49;
+        int defaultAxisColorIndex = 15;
+        int defaultGridLinesColorIndex = 49;
         ColorPalette palette = ColorPalette.Instance;
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ChartTamer
             nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.PlotAreaBorder, palette.GetColorAtIndex(Properties.Settings.Default.PlotAreaBorder), Properties.Settings.Default.PlotAreaBorder);
             // The axis colour uses the same index for both the colour lookup and the stored value,
             // so it matches what defaultColorsButton_Click applies for Axis.
-            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.Axis, palette.GetColorAtIndex(Properties.Settings.Default.AxesAndTickMarks, MIN_ROW_HEIGHT), Properties.Settings.Default.AxesAndTickMarks);
+            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.Axis, palette.GetColorAtIndex(Properties.Settings.Default.AxesAndTickMarks, defaultAxisColorIndex), Properties.Settings.Default.AxesAndTickMarks);
 
             nonDataChartObjects.SelectObject(ColorPickers.NonDataObjectColor.PlotAreaBorder);
 
@@ -404,15 +404,15 @@ namespace ChartTamer
             Color c = (sender as ColorPickerUICtl).SelectedColor;
 
             // Choosing the default (-1) for Axis or VerticalGridLines stores a fixed palette index
-            // instead of -1: MIN_ROW_HEIGHT for Axis and MAX_COLUMN for gridlines. This matches
-            // what the defaults button applies. Every other object stores the picked index, -1
-            // included.
+            // instead of -1: defaultAxisColorIndex for Axis and defaultGridLinesColorIndex for
+            // gridlines. This matches what the defaults button applies. Every other object stores
+            // the picked index, -1 included.
             if (nonDataChartObjects.SelectedObject == ColorPickers.NonDataObjectColor.Axis)
             {
                 if ((sender as ColorPickerUICtl).SelectedColorIndex == -1)
                 {
-                    c = palette.GetColorAtIndex(MIN_ROW_HEIGHT);
-                    nonDataChartObjects.SetColor(nonDataChartObjects.SelectedObject, c , MIN_ROW_HEIGHT); 
+                    c = palette.GetColorAtIndex(defaultAxisColorIndex);
+                    nonDataChartObjects.SetColor(nonDataChartObjects.SelectedObject, c , defaultAxisColorIndex); 
                     return;
                 }
             }
@@ -422,8 +422,8 @@ namespace ChartTamer
                 if ((sender as ColorPickerUICtl).SelectedColorIndex == -1)
                 {
 
-                    c = palette.GetColorAtIndex(MAX_COLUMN);
-                    nonDataChartObjects.SetColor(nonDataChartObjects.SelectedObject, c, MAX_COLUMN); 
+                    c = palette.GetColorAtIndex(defaultGridLinesColorIndex);
+                    nonDataChartObjects.SetColor(nonDataChartObjects.SelectedObject, c, defaultGridLinesColorIndex); 
                     return;
                 }
                     
@@ -515,8 +515,8 @@ namespace ChartTamer
             nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.LegendFill, palette.GetColorAtIndex(-1),-1);
             nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.ChartFill, palette.GetColorAtIndex(-1),-1);
             nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.ChartBorder, palette.GetColorAtIndex(-1),-1);
-            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.Axis, palette.GetColorAtIndex(MIN_ROW_HEIGHT), MIN_ROW_HEIGHT);
-            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.VerticalGridLines, palette.GetColorAtIndex(MAX_COLUMN), MAX_COLUMN);
+            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.Axis, palette.GetColorAtIndex(defaultAxisColorIndex), defaultAxisColorIndex);
+            nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.VerticalGridLines, palette.GetColorAtIndex(defaultGridLinesColorIndex), defaultGridLinesColorIndex);
             nonDataChartObjects.SetColor(ColorPickers.NonDataObjectColor.PlotAreaBorder, palette.GetColorAtIndex(-1), -1);
         }
 
