@@ -69,7 +69,7 @@ namespace ChartTamer
             }
         }
 
-        void palette_GridChanged(object sender, ColorPickers.ColorPickerEventArgs e)
+        void nonDataChartObjects_ColorChanged(object sender, ColorPickers.ColorPickerEventArgs e)
         {
             
         }
@@ -723,7 +723,7 @@ namespace ChartTamer
             this.nonDataChartObjects.TabIndex = 0;
             this.nonDataChartObjects.TabStop = false;
             this.toolTip1.SetToolTip(this.nonDataChartObjects, "Click a chart object to choose its color");
-            this.nonDataChartObjects.ColorChanged += new System.EventHandler<ColorPickers.ColorPickerEventArgs>(this.palette_GridChanged);
+            this.nonDataChartObjects.ColorChanged += new System.EventHandler<ColorPickers.ColorPickerEventArgs>(this.nonDataChartObjects_ColorChanged);
             this.nonDataChartObjects.Load += new System.EventHandler(this.nonDataChartObjects_Load);
             this.nonDataChartObjects.ColorClick += new System.EventHandler(this.nonDataChartObjects_ColorClick);
             // 
