@@ -340,11 +340,11 @@ namespace ChartTamer
         /// </summary>
         private int ScaleByDPI(int i)
         {
-            float ydpi;
+            float dpi;
             System.Drawing.Graphics graphics = this.CreateGraphics();
-            ydpi = graphics.DpiX;
+            dpi = graphics.DpiX;
             graphics.Dispose();
-            return (int)Math.Round(i * ydpi / 96);
+            return (int)Math.Round(i * dpi / 96);
         }
 
         private void TamerDefaultsForm_Load(object sender, EventArgs e)
