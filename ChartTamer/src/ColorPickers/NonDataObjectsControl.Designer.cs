@@ -40,7 +40,7 @@ namespace ColorPickers
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "NonDataObjectsControl";
             this.Size = new System.Drawing.Size(205, 106);
-            this.Load += new System.EventHandler(this.CGenericPickerControl_Load);
+            this.Load += new System.EventHandler(this.NonDataObjectsControl_Load);
             this.ResumeLayout(false);
 
         }

@@ -29,7 +29,7 @@ namespace ColorPickers
         }    
         
 
-        private void CGenericPickerControl_Load(object sender, EventArgs e)
+        private void NonDataObjectsControl_Load(object sender, EventArgs e)
         {
            
         }
