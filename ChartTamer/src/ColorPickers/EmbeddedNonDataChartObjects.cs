@@ -181,7 +181,7 @@ namespace ColorPickers
             plotAreaBorderLine.Width = 1;
             ChartTamer.ColorDefaults.SetControls(this);
             // Subscribes to the shared palette singleton until this control is disposed.
-            _colorPalette.ColorChanged += new EventHandler<ColorPickerEventArgs>(_parent_ColorChanged);
+            _colorPalette.ColorChanged += new EventHandler<ColorPickerEventArgs>(_colorPalette_ColorChanged);
         }
 
         protected override void Dispose(bool disposing)
@@ -192,7 +192,7 @@ namespace ColorPickers
             }
             if (disposing)
             {
-                _colorPalette.ColorChanged -= _parent_ColorChanged;
+                _colorPalette.ColorChanged -= _colorPalette_ColorChanged;
             }
             base.Dispose(disposing);
         }
@@ -632,7 +632,7 @@ namespace ColorPickers
             Controls.Add(colorPlotAreaFill);
             Name = "";
             Size = new Size(306, 265);
-            Load += new EventHandler(EmbeddedGraphicalSettings_Load);
+            Load += new EventHandler(EmbeddedNonDataChartObjects_Load);
             ResumeLayout(false);
             PerformLayout();
         }
@@ -641,7 +641,7 @@ namespace ColorPickers
         /// Any swatch whose palette index matches the changed entry takes the new colour, so
         /// several objects sharing one index update together.
         /// </summary>
-        private void _parent_ColorChanged(object sender, ColorPickerEventArgs e)
+        private void _colorPalette_ColorChanged(object sender, ColorPickerEventArgs e)
         {
             // Colors stays empty until Load or SetColor, so palette changes before then update no
             // swatch.
@@ -691,7 +691,7 @@ namespace ColorPickers
         {
             return _colors[(int)index].ColorIndex;
         }
-        private void EmbeddedGraphicalSettings_Load(object sender, EventArgs e)
+        private void EmbeddedNonDataChartObjects_Load(object sender, EventArgs e)
         {
             EnsureColorsExist();
         }
@@ -719,7 +719,7 @@ namespace ColorPickers
                 {
                     c.Click += new EventHandler(OnColorClick);
                     c.DoubleClick += new EventHandler(OnColorDoubleClick);
-                    c.ColorChanged += new EventHandler<ColorPickerEventArgs>(SelectableColorPalette_ColorChanged);
+                    c.ColorChanged += new EventHandler<ColorPickerEventArgs>(SelectableColor_ColorChanged);
                 }
             }
         }
@@ -727,7 +727,7 @@ namespace ColorPickers
         /// <summary>
         /// Forwards a swatch's own colour change with this control as the sender.
         /// </summary>
-        private void SelectableColorPalette_ColorChanged(object sender, ColorPickerEventArgs e)
+        private void SelectableColor_ColorChanged(object sender, ColorPickerEventArgs e)
         {
             if (ColorChanged != null)
             {
