@@ -59,18 +59,18 @@ namespace ColorPickers
 
             // The loop index is kept outside the loop so that after a match it holds the position
             // of the clicked swatch, which becomes the selected object.
-            int a = 0;
+            int index = 0;
             bool wasNonDataObject = false;
             // Every swatch is cleared and repainted first, so no swatch is left marked as selected
             // after a click, whichever swatch was clicked.
-            foreach (SelectableColor c1 in _colors)
+            foreach (SelectableColor swatch in _colors)
             {
-                c1.Selected = false;
-                c1.Refresh();
+                swatch.Selected = false;
+                swatch.Refresh();
             }
-            for (a = 0; a < _colors.Count; a++)
+            for (index = 0; index < _colors.Count; index++)
             {
-                if (_colors[a] == (sender as SelectableColor))
+                if (_colors[index] == (sender as SelectableColor))
                 {
                     wasNonDataObject = true;
                     break;
@@ -78,7 +78,7 @@ namespace ColorPickers
             }
             if (wasNonDataObject)
             {
-                _selectedArea = (NonDataObjectColor)a;
+                _selectedArea = (NonDataObjectColor)index;
             }
             else
             {
