@@ -70,16 +70,16 @@ namespace InstallXLA
                     {
                         //check installed Office versions.
                         //keys like [HKEY_CURRENT_USER\Software\Microsoft\Office\12.0\Excel] exist only if that Excel version is installed.
-                        rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s.ToString() + @"\Excel", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
+                        rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s + @"\Excel", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
                         
                         if (rk != null)  // exists - valid
                         {
-                            slUnInstallVersions.Add(s.ToString());
+                            slUnInstallVersions.Add(s);
                             try { rk.Close(); }
                             catch { }
 
                             //now open valid versions only and search for spark liner entries by mask and file name
-                            rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s.ToString() + @"\Excel\Addins", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
+                            rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s + @"\Excel\Addins", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
 
                             if (rk != null)
                             {
@@ -106,7 +106,7 @@ namespace InstallXLA
                             catch { }
 
                             //open again looking for [OPEN] entries
-                            rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s.ToString() + @"\Excel\Options", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\" + s + @"\Excel\Options", RegistryKeyPermissionCheck.ReadWriteSubTree);
                             
                             if (rk != null)  // exists - valid
                             {
@@ -309,7 +309,7 @@ namespace InstallXLA
                 // into the Office16 subfolder, whatever version key was read.
                 foreach (string s in officeVersions)     // check installed Office versions
                 {
-                    rk = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\" + s.ToString() + @"\Common\Product", RegistryKeyPermissionCheck.ReadSubTree, System.Security.AccessControl.RegistryRights.QueryValues);
+                    rk = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\" + s + @"\Common\Product", RegistryKeyPermissionCheck.ReadSubTree, System.Security.AccessControl.RegistryRights.QueryValues);
                     if (rk != null)
                     {
                         object oProductPath = rk.GetValue("Path"); // Gets the found value.
@@ -364,7 +364,7 @@ namespace InstallXLA
 
                 foreach (string s in officeVersions)     // check installed Office versions
                 {
-                    rk = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\" + s.ToString() + @"\Common\Product", RegistryKeyPermissionCheck.ReadSubTree, System.Security.AccessControl.RegistryRights.QueryValues);
+                    rk = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\" + s + @"\Common\Product", RegistryKeyPermissionCheck.ReadSubTree, System.Security.AccessControl.RegistryRights.QueryValues);
                     if (rk != null)
                     {
                         object oProductPath = rk.GetValue("Path"); // Gets the found value.
