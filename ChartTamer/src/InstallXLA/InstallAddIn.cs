@@ -45,7 +45,7 @@ namespace InstallXLA
             else
                 officeVersions = officeVersionsAll;
              
-            List<string> slUnInstallVersions = new List<string>();  // Excel versions found in the registry.
+            List<string> foundVersions = new List<string>();  // Excel versions found in the registry.
             List<string> slEntries = new List<string>(); // OPEN entries written back to the registry.
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.FullControl);
             
@@ -74,7 +74,7 @@ namespace InstallXLA
                         
                         if (rk != null)  // exists - valid
                         {
-                            slUnInstallVersions.Add(s);
+                            foundVersions.Add(s);
                             try { rk.Close(); }
                             catch { }
 
@@ -158,7 +158,7 @@ namespace InstallXLA
 
                 // An Excel key found under any version counts, even if writing to its Options key
                 // failed.
-                return (slUnInstallVersions.Count > 0);    // true if at least one supported version of Excel was found.
+                return (foundVersions.Count > 0);    // true if at least one supported version of Excel was found.
             }
             catch (Exception ex)
             {
