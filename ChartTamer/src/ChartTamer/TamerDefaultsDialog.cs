@@ -472,7 +472,7 @@ namespace ChartTamer
                 // Picking the default (-1) while the border-colour control is active switches the
                 // None radio on instead of storing -1 as a colour.
                 if (dataObjectsPicker.colorPickerBordersColor.Equals(
-                    ((Control)dataObjectsPicker.SelectedColorControl).Parent)
+                    dataObjectsPicker.SelectedColorControl.Parent)
                     && e.ColorIndex == -1)
                 {
                     dataObjectsPicker.radioBordersNone.Checked = true;
@@ -481,7 +481,7 @@ namespace ChartTamer
 
                 // In the same way, -1 on the points-colour control switches to "same as line".
                 if (dataObjectsPicker.colorPickerPointsColor.Equals(
-                      ((Control)dataObjectsPicker.SelectedColorControl).Parent)
+                      dataObjectsPicker.SelectedColorControl.Parent)
                       && e.ColorIndex == -1)
                 {
                     dataObjectsPicker.radioPointsSameAsLine.Checked = true;
