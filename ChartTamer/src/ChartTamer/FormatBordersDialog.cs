@@ -623,8 +623,8 @@ namespace ChartTamer
             string assemblyLocation = Assembly.GetExecutingAssembly().CodeBase;
             // CodeBase is a file URI, so the scheme prefix is removed to get a file system path.
             // The help file is expected beside the assembly.
-            FileInfo i = new FileInfo(assemblyLocation.Replace("file:///", string.Empty));
-            string installDirectory = i.Directory.FullName;
+            FileInfo assemblyFile = new FileInfo(assemblyLocation.Replace("file:///", string.Empty));
+            string installDirectory = assemblyFile.Directory.FullName;
             Help.ShowHelp(this, installDirectory + @"\ChartTamerHelp.pdf", @"colortamer.htm");
         }
         /// <summary>
